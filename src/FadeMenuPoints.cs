@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FadeMenuPoints : MonoBehaviour
+{
+    /// <summary>
+    /// Both methods are empty, so this component has no effect.
+    /// </summary>
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+}

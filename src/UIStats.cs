@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class UIStats : MonoBehaviour {
+ 	
+ 	public Text[] txt;
+	
+	public void UpdateValue(){ 
+		 		// RoundToInt rounds, so 5400 seconds shows "2 h 30 m" when timePlayed is an
+		 		// integer type only; minutes use the remainder.
+		 		txt[0].text = "" +  Mathf.RoundToInt(Stats.timePlayed/60/60) +" h " + Mathf.RoundToInt((Stats.timePlayed/60)%60) + " m";
+		 		txt[1].text = "" + Stats.gamePlayed;
+		 		txt[2].text = "" + Stats.crash;
+		 		txt[3].text = "" + Stats.spendCash;
+		 		txt[4].text = "" + Stats.spendGold;
+		 		txt[5].text = "" + Stats.damageBike;
+		 		// Slot 7 shows the best score and slot 6 the level score.
+		 		txt[7].text = "" + Stats.GetAvaregeBestScore();
+		 		txt[6].text = "" + Stats.GetAvaregeLevelScore();
+	}
+ 	
+ }
