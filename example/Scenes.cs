@@ -1,0 +1,10 @@
+using UnityEngine;
+
+// The engine's part that the editor would hold: for each scene of the build, a builder that creates the
+// objects and components the scene holds and sets their fields as the editor would.
+public static partial class Scenes
+{
+	public static void Register()
+	{
+	}
+}

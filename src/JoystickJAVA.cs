@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class JoystickJAVA : MonoBehaviour {
+	public Vector2 JoystickPosition;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MissionOnLevel : MonoBehaviour {
+	public trickOnMission[] curMission;
+	public bool[] completedMission;
+}

@@ -1,0 +1,4 @@
+public static class Server {
+	public static string host;
+	public static bool isConnect;
+}

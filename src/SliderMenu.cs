@@ -1,0 +1,11 @@
+namespace AssemblyCSharp
+{
+	public class SliderMenu
+	{
+		public void NextButton() {
+		}
+
+		public void PreviousButton() {
+		}
+	}
+}
