@@ -187,7 +187,7 @@ namespace UnityEngine
 
 		internal static void Send(GameObject go, string method, object value, bool children)
 		{
-			foreach (MonoBehaviour b in children ? go.Behaviours(true) : go.components.OfType<MonoBehaviour>().Where(m => m.enabled || !method.StartsWith("On")).ToList())
+			foreach (MonoBehaviour b in children ? go.Behaviours(false) : go.components.OfType<MonoBehaviour>().ToList())
 				if (!b.destroyed && go.activeInHierarchy) Call(b, method, value);
 		}
 
