@@ -48,7 +48,7 @@ public class UIItemManager : MonoBehaviour {
 		// Snapshot taken on open, so closeShop can restore the helmet type if the shop is left on
 		// an unowned item.
 		createShop();
-		PlayerPrefs.SetInt ("LastTypeHelmet", PlayerPrefs.GetInt ("TypeHelmet"));
+		PlayerPrefs.SetString ("LastTypeHelmet", PlayerPrefs.GetString ("TypeHelmet"));
 
 	}
 	
@@ -130,14 +130,14 @@ public class UIItemManager : MonoBehaviour {
 				PlayerPrefs.SetString(items[int.Parse(commands[1])].type, Crypt.Encrypt(items[int.Parse(commands[1])].filename));
 			}
 
-			// helmet maps to 1 and fullhelmet to 2. Other types leave TypeHelmet unchanged.
+			// TypeHelmet is stored as a string, as ChangeHelmet reads it. Other types leave it unchanged.
 			if(items[int.Parse(commands[1])].type == "helmet"){
-				PlayerPrefs.SetInt("TypeHelmet", 1);
+				PlayerPrefs.SetString("TypeHelmet", "helmet");
 			}else if(items[int.Parse(commands[1])].type == "fullhelmet") {
-				PlayerPrefs.SetInt("TypeHelmet", 2);
+				PlayerPrefs.SetString("TypeHelmet", "fullhelmet");
 				Debug.Log("check ff");
 			}
-			PlayerPrefs.SetInt ("LastTypeHelmet", PlayerPrefs.GetInt ("TypeHelmet"));
+			PlayerPrefs.SetString ("LastTypeHelmet", PlayerPrefs.GetString ("TypeHelmet"));
 		}
 			}
 
@@ -186,9 +186,9 @@ public class UIItemManager : MonoBehaviour {
 		selectNow = int.Parse(commands[1]);
 
 			if(items[int.Parse(commands[1])].type == "helmet"){
-				PlayerPrefs.SetInt("TypeHelmet", 1);
+				PlayerPrefs.SetString("TypeHelmet", "helmet");
 			}else if(items[int.Parse(commands[1])].type == "fullhelmet") {
-				PlayerPrefs.SetInt("TypeHelmet", 2);
+				PlayerPrefs.SetString("TypeHelmet", "fullhelmet");
 			}
 
 		
@@ -201,7 +201,7 @@ public class UIItemManager : MonoBehaviour {
 	/// </summary>
 	public virtual void closeShop(){
 		if(!Player.checkBArticle(items[selectNow].article)){
-			PlayerPrefs.SetInt ("TypeHelmet", PlayerPrefs.GetInt ("LastTypeHelmet"));
+			PlayerPrefs.SetString ("TypeHelmet", PlayerPrefs.GetString ("LastTypeHelmet"));
 		if(PlayerPrefs.HasKey(items[selectNow].type)){
 		string loadStr = Crypt.Decrypt(PlayerPrefs.GetString(items[selectNow].type));
 			material.mainTexture = Resources.Load("cshop/" + loadStr) as Texture;
