@@ -236,8 +236,9 @@ namespace UnityEngine
 		internal override void DoDestroy()
 		{
 			if (destroyed) return;
+			// OnDisable of the whole tree runs while every object of it still stands.
+			if (activeInHierarchy) foreach (MonoBehaviour b in Behaviours(true)) { Engine.Deactivate(b); b.disabledByDestroy = true; }
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.DoDestroy();
-			if (activeInHierarchy) foreach (MonoBehaviour b in Behaviours(true)) Engine.Deactivate(b);
 			foreach (Component c in components.ToArray()) c.DoDestroy();
 			destroyed = true;
 			transform.SetParentRaw(null);
@@ -264,7 +265,7 @@ namespace UnityEngine
 		internal override void DoDestroy()
 		{
 			if (destroyed) return;
-			if (this is MonoBehaviour m && m.enabled && gameObject.activeInHierarchy && !gameObject.destroyed) Engine.Deactivate(m);
+			if (this is MonoBehaviour m && m.enabled && !m.disabledByDestroy && gameObject.activeInHierarchy && !gameObject.destroyed) Engine.Deactivate(m);
 			destroyed = true;
 			gameObject.components.Remove(this);
 		}
@@ -291,7 +292,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken, started;
+		internal bool awoken, started, disabledByDestroy;
 		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
 		public Coroutine StartCoroutine(IEnumerator routine)
