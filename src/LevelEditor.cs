@@ -86,9 +86,8 @@ public class LevelEditor : MonoBehaviour {
 
     public virtual void dropObject(bool getNew) {
         currentObject.transform.SetParent(rootObject.transform, true);
-        // After the first piece is created the counter is 1, so that id goes in without a leading
-        // separator.
-        if (NumberOfLastFigure == 1)
+        // The first id goes in without a leading separator.
+        if (String.IsNullOrEmpty(LocationData))
             LocationData = RuntimeServices.op_Addition(LocationData, RuntimeServices.op_Addition(String.Empty, NumberOfCurrentOb));
         else
             LocationData = RuntimeServices.op_Addition(LocationData, RuntimeServices.op_Addition("|", NumberOfCurrentOb));
@@ -109,6 +108,7 @@ public class LevelEditor : MonoBehaviour {
     public virtual void createMoverObject(int id, bool moveCurrent, bool loadingMap) {
         bool shouldMove = true;
         currentObject = UnityEngine.Object.Instantiate(parts[id].prefab) as GameObject;
+        NumberOfCurrentOb = id;
         currentObject.transform.SetParent(mover.transform, true);
         currentObject.transform.localPosition = new Vector3(0, 0, 0);
         if (loadingMap == true) {

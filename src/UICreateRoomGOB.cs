@@ -33,6 +33,7 @@ public void open()
 
 private void clearPlayerList()
 {
+	lastNum = 0;
 	for(int i = 1; i < players.Length; i++)
 	{
 		players[i].login.text = "";
