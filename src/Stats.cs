@@ -94,10 +94,6 @@ public class Stats : MonoBehaviour {
 	public static void updateConfig()
 	{
 
-        // Without the file, the current statics are written as they are.
-        if (File.Exists(Application.persistentDataPath + "/stats.kod"))
-            LoadConfig();
-		
 		var lines = new string[1];
 		timePlayed += Time.time - defTime;
 		defTime = Time.time;

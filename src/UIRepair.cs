@@ -37,7 +37,7 @@ public class UIRepair : MonoBehaviour {
 		// The price is read back from the label, so CostRepair must have run since strength last
 		// changed.
 		if(Player.buyItemByCash(int.Parse(costRepair.text))){
-			Player.buyItemByCash(int.Parse(costRepair.text));
+			Player.buyItemByCash(0);
 			// Passes a negative amount equal to the missing strength, for example -60 at strength
 			// 40.
 			Player.changeBikeStatus((-100 + Player.GetCurrentStrength()));
