@@ -93,7 +93,7 @@ public class Stats : MonoBehaviour {
 
 	public static void updateConfig()
 	{
-		
+
 		var lines = new string[1];
 		timePlayed += Time.time - defTime;
 		defTime = Time.time;
