@@ -67,7 +67,8 @@ public static partial class Scenes
 		var levels = UI("Levels", canvas.transform);
 		var choice = levels.AddComponent<UIChangeLevel>();
 		choice.swype = levels.AddComponent<Swype>();
-		choice.sl = new AssemblyCSharp.SliderMenu();
+		choice.sl = levels.AddComponent<AssemblyCSharp.SliderMenu>();
+		choice.sl.content = (RectTransform)UI("Content", levels.transform).transform;
 		var ready = UI<UIBikeDontReady>("BikeReady", canvas.transform);
 		ready.dialog = UI("BikeDontReadyDialog", canvas.transform);
 		ready.dialog.SetActive(false);

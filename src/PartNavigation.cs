@@ -20,10 +20,6 @@ public class PartNavigation : MonoBehaviour {
 	public int numBike;
 	public int NumberOfPart;
 
-	void Start() {
-		loadColor();
-	}
-
 	public void saveColor() {
 		PaintPart[] parts = bikes[numBike].parts;
 		for(int i = 0; i < parts.Length; i++)

@@ -69,8 +69,6 @@ public class MenuTests : GameTest
 	public void Job06_BikePaint()
 	{
 		Player.gold = 12; Player.bArticle.Clear();
-		Directory.CreateDirectory(Path.Combine(Resources.Folder, "paint"));
-		File.WriteAllBytes(Path.Combine(Resources.Folder, "paint", "flame.png"), new byte[0]);
 		PartNavigation nav = Bike();
 		UICustomPaint shop = PaintShop(nav);
 		shop.transform.GetChild(1).GetComponent<ItemButton>().clickPaint("BUY");
@@ -84,6 +82,7 @@ public class MenuTests : GameTest
 		// The next launch: the menu's bike gets its paint back.
 		Engine.Reset();
 		PartNavigation again = Bike();
+		again.loadColor();
 		Assert.Equal("flame", again.bikes[0].parts[1].textureFilename);
 		Assert.Equal("flame", again.bikes[0].parts[1].material.mainTexture.name);
 		Assert.Null(again.bikes[0].parts[0].material.mainTexture);

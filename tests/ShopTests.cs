@@ -97,6 +97,8 @@ public class ShopTests : GameTest
 			shop.itemPrefab = Card();
 			shop.swype = new GameObject("swype").AddComponent<Swype>();
 			shop.partNav = new GameObject("paint").AddComponent<PartNavigation>();
+			shop.partNav.bikes = new PaintBike[7];
+			for (int i = 0; i < 7; i++) shop.partNav.bikes[i] = new PaintBike { parts = new PaintPart[0] };
 			shop.closedImage = new GameObject("closed");
 			shop.msgVBIKE = new GameObject("vip message");
 			shop.material = new Material();
