@@ -33,7 +33,7 @@ public class UIStrength : MonoBehaviour {
 		float interval = 3600-  ((100 - Player.GetCurrentStrength())*10/curBikeStrength)*3.6f  ; //sec
 		
 		
-		(timer_panel.GetComponent<UITimer>() as UITimer).interval = interval;
+		(timer_panel.GetComponent<UITimer>() as UITimer).startTimer((int)interval);
 		
 	}
 	

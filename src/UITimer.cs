@@ -85,6 +85,8 @@ public class UITimer : MonoBehaviour {
 		isEnd = true;
 		active = false;
 
+		// The strength timer's end repairs the bike.
+		Player.changeBikeStatus(-100);
 		int curBike = PlayerPrefs.GetInt("Bike");
 		PlayerPrefs.DeleteKey("timer_"+curBike+"_interval");
 		PlayerPrefs.DeleteKey("timer_"+curBike+"_start");

@@ -70,7 +70,8 @@ public class EconomyTests : GameTest
 		for (int i = 0; i < 8; i++) strength.line_elements[i] = new GameObject("segment" + i);
 		strength.repair_btn = new GameObject("repair");
 		strength.timer_panel = new GameObject("timer");
-		strength.timer_panel.AddComponent<UITimer>();
+		UITimer clock = strength.timer_panel.AddComponent<UITimer>();
+		clock.H = Label(); clock.M = Label(); clock.S = Label();
 		crashed.gameObject.SetActive(true);
 		strength.gameObject.SetActive(true);
 		Engine.Frame();
@@ -96,6 +97,14 @@ public class EconomyTests : GameTest
 		Assert.Equal(100, Player.GetCurrentStrength());
 		Assert.False(repair.btn.interactable);
 		Assert.Equal(8, Array.FindAll(strength.line_elements, s => s.activeSelf).Length);
+
+		// The timed repair: the timer runs out and the bike is whole again.
+		Player.changeBikeStatus(60);
+		Assert.True(clock.active);
+		clock.interval = 0.03;
+		Engine.Frames(3);
+		Assert.True(clock.isEnd);
+		Assert.Equal(100, Player.GetCurrentStrength());
 	}
 
 	// The bonus window of the menu, with the five days' prizes.
