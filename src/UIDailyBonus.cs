@@ -40,7 +40,7 @@ public void Start()
 		PlayerPrefs.SetInt("DayilyLastDay", timeNow.Day);
 		PlayerPrefs.SetInt("DayilyLastUpTime", System.Environment.TickCount / 1000);
 		
-		curDays = PlayerPrefs.GetInt("DayBonus");
+		curDays = PlayerPrefs.GetInt("DayBonus", 1);
 		
 		// The streak cycles through days 1 to 5. bonus and daysObject each need five entries.
 		if(curDays != 5)
