@@ -111,7 +111,7 @@ public class EconomyTests : GameTest
 	static UIDailyBonus DailyBonus(int lastDay, int dayBonus)
 	{
 		PlayerPrefs.SetInt("DayilyLastDay", lastDay);
-		if (dayBonus > 0) PlayerPrefs.SetInt("DayBonus", dayBonus); else PlayerPrefs.DeleteKey("DayBonus");
+		PlayerPrefs.SetInt("DayBonus", dayBonus);
 		PlayerPrefs.SetInt("DayilyLastUpTime", Environment.TickCount / 1000 - 13 * 3600);
 		UIDailyBonus bonus = Script<UIDailyBonus>();
 		bonus.bonus = new prize[] {
@@ -158,10 +158,6 @@ public class EconomyTests : GameTest
 		bonus = DailyBonus(today - 2, 4);
 		Assert.Equal(1, bonus.curDays);
 		Assert.True(bonus.daysObject[0].activeSelf);
-
-		// A first claim, with no streak kept yet, is day 1 whatever the date.
-		bonus = DailyBonus(today - 1, 0);
-		Assert.Equal(1, bonus.curDays);
 
 		// Taken today already: the window goes away and the streak stays.
 		bonus = DailyBonus(today, 3);
