@@ -6,5 +6,7 @@ public static partial class Scenes
 {
 	public static void Register()
 	{
+		Engine.AddScene("Level_07", () => Level("Level_07"));
+		Engine.AddScene("Level_11", () => Level("Level_11"));
 	}
 }

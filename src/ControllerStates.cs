@@ -689,11 +689,11 @@ public class ControllerStates : MonoBehaviour {
 	
 	public  void BackInMenu()
 	{
-		PlayerPrefs.SetInt("LevelForLoad",1);
+		PlayerPrefs.SetString("LevelForLoad","Level_00");
 		PlayerPrefs.SetInt("MainMenu",1);
 		// Coroutines are stopped before the scene change so none runs into the menu scene.
 		StopAllCoroutines();
-		Application.LoadLevel("splash");
+		Application.LoadLevel("Splash");
 	}
 	
 	//bike control

@@ -28,7 +28,12 @@ public class Damage : MonoBehaviour {
         	Analytics.CustomEvent("Damage", d2);
 	}
 	
-	public virtual void UpdateDamage () {}
+	public virtual void UpdateDamage () {
+		ar();
+		Player.changeBikeStatus((int)(curDamage / 5));
+		Stats.damageBike += (int)(curDamage / 5);
+		for (var i = 0; i < collisionsVelocity.Length; i++) collisionsVelocity[i] = 0;
+	}
 	
 	public virtual void Main () {}
 }

@@ -17,9 +17,9 @@ public class e : MonoBehaviour
 		cont= (ControllerStates)GameObject.FindWithTag("GUI").GetComponent("ControllerStates");						
 		  Debug.Log("Cont = "+GameObject.FindWithTag("GUI").GetComponent("ControllerStates"));
 		 // Destroy only takes effect at the end of the frame, so the lines below still run once
-		 // even when the object is being removed.
+		 // even when the object is being removed. Without the intro it is over at once.
 		 if (PlayerPrefs.GetInt("First load level")!=1)
-			Destroy(gameObject);
+			{ Destroy(gameObject); CheckEnd(); }
 		StartCoroutine(ChangeObject());
 		cont.camView.position=startTransform.position;
 		cont.camView.rotation=startTransform.rotation;
@@ -70,11 +70,13 @@ public class e : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Switches Update from the target transform to the first parsed camera pose.
+	/// Switches Update from the target transform to the first parsed camera pose; the intro's end
+	/// ("End anim") lets ControllerStates start the ride.
 	/// </summary>
 	public virtual void CheckEnd()
 	{
 		end = true;	
+		PlayerPrefs.SetInt("End anim", 1);
 	}
 	
 }

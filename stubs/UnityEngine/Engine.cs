@@ -97,10 +97,11 @@ namespace UnityEngine
 			PlayerPrefs.SaveIfChanged();
 		}
 
-		static List<MonoBehaviour> Running()
+		// Checked as each is called: a script turned off earlier in the same loop is skipped.
+		static IEnumerable<MonoBehaviour> Running()
 		{
 			behaviours.RemoveAll(b => b.destroyed);
-			return behaviours.Where(b => b.started && b.enabled && b.gameObject.activeInHierarchy).ToList();
+			return behaviours.ToList().Where(b => !b.destroyed && b.started && b.enabled && b.gameObject.activeInHierarchy);
 		}
 
 		static void StartNew()
