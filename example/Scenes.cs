@@ -10,6 +10,8 @@ public static partial class Scenes
 	{
 		Engine.AddScene("Boot", Boot);
 		Engine.AddScene("Level_00", Menu);
+		Engine.AddScene("Level_07", () => Level("Level_07"));
+		Engine.AddScene("Level_11", () => Level("Level_11"));
 		Engine.AddScene("Splash", Splash);
 	}
 
