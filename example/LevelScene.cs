@@ -25,11 +25,10 @@ public static partial class Scenes
 		Damage damage = gui.AddComponent<Damage>();
 		damage.collisionsVelocity = new float[5];
 		MissionOnLevel mission = gui.AddComponent<MissionOnLevel>();
-		mission.curMission = new trickOnMission[0];
-		mission.completedMission = new bool[0];
+		mission.level = scene == "Level_11" ? 11 : 6;
+		mission.missions = LevelParts.Missions();
 		Score score = gui.AddComponent<Score>();
 		score.mission = mission;
-		score.completedOnGame = new bool[0];
 		UnityAds ads = gui.AddComponent<UnityAds>();
 
 		GameObject cam = new GameObject("Main Camera", typeof(Camera));
@@ -143,6 +142,17 @@ static class LevelParts
 		s.flip = s.threesixty = s.flatspin = s.xup = s.barspin = s.nohand = s.tailwhip = s.superman = s.tobogann = 1;
 		s.tuck_no_hand = s.cliffhanger = s.nacnac = s.tabletop = s.unturn = s.nothing = s.decade = s.nfcancan = 1;
 		s.turndown = s.cancan = s.grizzly = s.bikeflip = s.nothingfront = s.tiregrab = 1;
+	}
+
+	// The level's three tiers of four missions: tricks (by number), a score, spins (by number).
+	public static trickOnMission[] Missions()
+	{
+		int[][] tricks = { new[] { 1 }, null, new[] { 10 }, new[] { 2, 3 }, new[] { 1, 1 }, null, new[] { 12 }, new[] { 4 }, new[] { 5 }, null, new[] { 11 }, new[] { 10, 10 } };
+		string[] names = { "Do an X-up", "Score 1000", "Do a backflip", "Barspin and no hander", "Two X-ups", "Score 3000", "Do a 360", "Do a tailwhip", "Do a superman", "Score 6000", "Do a frontflip", "Two backflips" };
+		var list = new trickOnMission[12];
+		for (int i = 0; i < 12; i++)
+			list[i] = new trickOnMission { nameTrick = names[i], trick = tricks[i] ?? new int[0], typeMission = tricks[i] == null ? 1 : i == 2 || i == 6 || i == 10 || i == 11 ? 2 : 0, scoreOnLevel = i == 1 ? 1000 : i == 5 ? 3000 : 6000 };
+		return list;
 	}
 
 	static TrickSetting T(float energy, float speed) { return new TrickSetting { energy = energy, speed = speed }; }

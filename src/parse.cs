@@ -29,6 +29,7 @@ public class parse : MonoBehaviour {
 	/// </summary>
 	public virtual void Load (string scene) {
 		TextAsset file = (TextAsset)Resources.Load("Recordings/" + scene);
+		if (file == null) return; // a scene with no recording, such as the editor's
 		string[] lines = file.text.Split(new char[] {'\n'}, StringSplitOptions.RemoveEmptyEntries);
 		result = new Data[lines.Length];
 		resultCam = new DataCam[lines.Length];

@@ -35,6 +35,7 @@ public class BootTests : GameTest
 	public void Job02_LoadingScreen()
 	{
 		PlayerPrefs.SetString("LevelForLoad", "Level_11");
+		PlayerPrefs.SetInt("Bike", 2);
 		PlayerPrefs.SetInt("ResetDeath", 1);
 		Engine.LoadScene("Splash");
 		splash s = Object.FindObjectOfType<splash>();

@@ -270,6 +270,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void Job15_MenuScreensAndAnimation()
 	{
+		Server.isConnect = false;
 		Swype swype = new GameObject("Swype").AddComponent<Swype>();
 		UISlides slides = Node("Slides").AddComponent<UISlides>();
 		Rect(slides.gameObject).anchoredPosition = new Vector2(800, 0);

@@ -64,8 +64,8 @@ public class ScoreTests : GameTest
 			cont.dead = bike.AddComponent<Dead>();
 			cont.dead.enabled = false;
 			cont.camView = new GameObject("Camera").transform;
-			cont.R = new GameObject("R").AddComponent<JoystickJAVA>();
-			cont.L = new GameObject("L").AddComponent<JoystickJAVA>();
+			cont.R = new GameObject("R", typeof(RectTransform)).AddComponent<JoystickJAVA>();
+			cont.L = new GameObject("L", typeof(RectTransform)).AddComponent<JoystickJAVA>();
 			cont.FGround = cont.RGround = true;
 			// The recording's holder stays inactive: its first frame is given here.
 			cont.Parse = Child("Recording", gui.transform).AddComponent<parse>();
