@@ -42,6 +42,47 @@ public static class Program
 		PlayerPrefs.SetString("LevelForLoad", "Level_11");
 		Application.LoadLevel("Splash");
 		RunUntil(() => Application.loadedLevelName == "Level_11", 600);
-		Console.WriteLine("Loaded " + Application.loadedLevelName);
+		Console.WriteLine("Loaded " + Application.loadedLevelName + ": " + GameObject.Find("SplashCanvas/ToLevel/NameLocation").GetComponent<UnityEngine.UI.Text>().text);
+		Ride();
+	}
+
+	// The intro flies in; its tap ends it and the ride starts. In the air of the first jump the player
+	// holds the 360 key, in the second the X-up key, in the third both.
+	static void Ride()
+	{
+		var gui = GameObject.FindWithTag("GUI");
+		var cont = gui.GetComponent<ControllerStates>();
+		var score = gui.GetComponent<Score>();
+		int cashBefore = Player.cash, ratingBefore = Player.raiting;
+		RunUntil(() => GameObject.Find("Canvas/IntroTap") != null, 600);
+		GameObject.Find("Canvas/IntroTap").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+		Engine.Frame();
+		Console.WriteLine("Tap: the ride starts (" + cont.START + ")");
+		int jumps = 0;
+		bool air = false;
+		for (int i = 0; i < 3000 && !cont.endLevelRect.activeSelf && !cont.deathRect.activeSelf; i++)
+		{
+			bool inAir = cont.rbody != null && !cont.FGround && !cont.RGround;
+			if (inAir && !air) jumps++;
+			air = inAir;
+			// The trick is let go before the recorded landing, or the rider lands with it held.
+			bool landing = cont.Parse.result[Mathf.Min(cont.currentFrame + 25, cont.Parse.result.Length - 1)].WheelRGround == 1;
+			Hold(KeyCode.B, air && jumps != 2);
+			Hold(KeyCode.Alpha1, air && jumps >= 2 && !landing);
+			Engine.Frame();
+			if (cont.START && i % 50 == 0)
+				Console.WriteLine("frame " + cont.currentFrame + ", score " + score.curScore + ", energy " + Mathf.Round(cont.E.difEnergy) + ", cash " + Player.cash);
+		}
+		Hold(KeyCode.B, false);
+		Hold(KeyCode.Alpha1, false);
+		Engine.Frames(10);
+		Console.WriteLine("Result: score " + score.curScore + ", best " + score.bestScore + ", paid " + (Player.cash - cashBefore) +
+			" cash, rating " + ratingBefore + " -> " + Player.raiting + " (" + Player.getRank() + ")");
+		Console.WriteLine("Screen: " + (cont.endLevelRect.activeSelf ? "the finish screen" : cont.deathRect.activeSelf ? "the crash screen" : "none"));
+	}
+
+	static void Hold(KeyCode key, bool down)
+	{
+		if (down) Input.Press(key); else Input.Release(key);
 	}
 }

@@ -129,7 +129,12 @@ namespace UnityEngine
 		// A writable folder that a later run finds again; the host may point it elsewhere.
 		public static string persistentDataPath
 		{
-			get { return dataPath ?? (dataPath = Environment.GetEnvironmentVariable("GAME_DATA_PATH") ?? Path.Combine(AppContext.BaseDirectory, "PersistentData")); }
+			get
+			{
+				dataPath = dataPath ?? Environment.GetEnvironmentVariable("GAME_DATA_PATH") ?? Path.Combine(AppContext.BaseDirectory, "PersistentData");
+				Directory.CreateDirectory(dataPath);
+				return dataPath;
+			}
 			set { dataPath = value; Directory.CreateDirectory(value); }
 		}
 
