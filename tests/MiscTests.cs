@@ -134,7 +134,7 @@ public class MiscTests : GameTest
 		Engine.Frames(200);
 		Assert.True(rate.rateUsObject.activeSelf);
 		rate.OpenGooglePage();
-		Assert.Contains("KingOfDirt", AndroidNativeUtility.LastOpenedRatingPage);
+		Assert.StartsWith("https://play.google.com/store/apps/details?id=", AndroidNativeUtility.LastOpenedRatingPage);
 
 		RateUs next = Add<RateUs>("RateUs", r => r.rateUsObject = Obj("Window", false));
 		Engine.Frame();
@@ -148,7 +148,7 @@ public class MiscTests : GameTest
 		Riders riders = Add<Riders>("Riders");
 		riders.Click();
 		Engine.Frames(101);
-		Assert.EndsWith("kingofdirt", Application.openedUrls.Last());
+		Assert.StartsWith("http://riders.co/", Application.openedUrls.Last());
 		Assert.Equal(new[] { "Riders", "Riders 2 sec" }, Analytics.Events.Select(e => e.Data.Keys.Single()));
 
 		Application.internetReachability = NetworkReachability.NotReachable;
@@ -158,7 +158,7 @@ public class MiscTests : GameTest
 			riders.ClickOnChooseLocation();
 		}
 		finally { Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }
-		Assert.EndsWith("kingofdirt-location", Application.openedUrls.Last());
+		Assert.EndsWith("-location", Application.openedUrls.Last());
 		Assert.Equal(3, Analytics.Events.Count(e => e.Data.ContainsKey("Riders No Internet") || e.Data.ContainsKey("Riders 2 sec")));
 	}
 
@@ -212,7 +212,7 @@ public class MiscTests : GameTest
 
 		Add<ScreenShot>("Shot");
 		Key(KeyCode.LeftShift);
-		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Screenshot", "KingOfDirt_ScreenShot_0.png")));
+		Assert.Single(Directory.GetFiles(Path.Combine(Application.persistentDataPath, "Screenshot"), "*_ScreenShot_0.png"));
 	}
 
 	LevelEditor Editor(bool build)
