@@ -30,8 +30,9 @@ public class FortunePrizesClass : MonoBehaviour
             {
                 if (addArticle != string.Empty)
                 {
-                    // Adds the article with no ownership check.
+                    // Adds the article with no ownership check, then keeps the profile.
                     Player.bArticle.Add(addArticle);
+                    Player.buyItemByCash(0);
                 }
             }
         }

@@ -17,7 +17,7 @@ public class ShowRegularAds : MonoBehaviour {
 	void Start () {
 		if (PlayerPrefs.HasKey("NoAds") && Crypt.Decrypt(PlayerPrefs.GetString("NoAds")) == "yes")
 			Destroy(gameObject);
-		Check ();
+		else Check ();
 	}
 
 	public void Check (){
@@ -25,7 +25,7 @@ public class ShowRegularAds : MonoBehaviour {
 		// games played.
 		var timeNeed = 300;
 		if ((Time.time > timeNeed && Time.time - PlayerPrefs.GetFloat ("lastTimeAd") > timeNeed) || (Time.time) > timeNeed && !PlayerPrefs.HasKey ("lastTimeAd"))
-			if (PlayerPrefs.GetInt ("GamePlayed") > 2) {
+			if (Stats.gamePlayed > 2) {
 				Show ();
 			}
 	}

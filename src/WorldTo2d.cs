@@ -30,7 +30,7 @@ public class WorldTo2d : MonoBehaviour
 			UnityEngine.UI.Image renderUi = (UnityEngine.UI.Image)uiRect[i].GetComponent(typeof(UnityEngine.UI.Image));
 			if (Application.loadedLevelName == "Level_00")
 			{
-				if (Mathf.Abs(Mathf.DeltaAngle(cam.transform.rotation.eulerAngles.y, startRotationY)) > 70)
+				if (Mathf.Abs(Mathf.DeltaAngle(cam.transform.rotation.eulerAngles.y, startRotationY)) > 70 && Mathf.Abs(Mathf.DeltaAngle(cam.transform.rotation.eulerAngles.y, startRotationY)) <= 90)
 				{
 					// Alpha falls from 1 at 70° to 0 at 90°. For example, a turn of 80° gives (90
 					// - 80) / 20 = 0.5.

@@ -105,6 +105,18 @@ public class EconomyTests : GameTest
 		Engine.Frames(3);
 		Assert.True(clock.isEnd);
 		Assert.Equal(100, Player.GetCurrentStrength());
+
+		// A bike below 6 is refused with the dialog; bought NoRepair lets it ride and mends every bike.
+		UIBikeDontReady ready = Script<UIBikeDontReady>();
+		ready.dialog = Panel(0);
+		Player.changeBikeStatus(95);
+		Assert.False(ready.Check());
+		Assert.True(ready.dialog.activeSelf);
+		PlayerPrefs.SetString("NoRepair", Crypt.Encrypt("yes"));
+		Assert.True(ready.Check());
+		Engine.Frame();
+		Assert.Equal(100, Player.GetCurrentStrength());
+		Assert.False(crashed.iapRect.activeSelf);
 	}
 
 	// The bonus window of the menu, with the five days' prizes.

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -32,6 +34,12 @@ public class MenuTests : GameTest
 		Input.touches = new Touch[0];
 	}
 	static UnityAds Ads() { return new GameObject("Ads").AddComponent<UnityAds>(); }
+	static Text Label(string text = "", Transform parent = null)
+	{
+		Text t = Node("text", parent).AddComponent<Text>();
+		t.text = text;
+		return t;
+	}
 
 	// The paint shop of two paints (5 and 50 gold) over a bike of two parts, part 1 chosen.
 	static UICustomPaint PaintShop(PartNavigation nav)
@@ -147,6 +155,30 @@ public class MenuTests : GameTest
 		Assert.Equal(0, Player.gold);
 		SpinAndLand(f, 0);
 		Assert.True(PlayerPrefs.HasKey("firstFreeSpin"));
+
+		// The clothes slot offers the first helmet not owned, in place of its cash, and the win is kept.
+		Player.addBArticle("h1");
+		UIShop shop = Node("Helmets", null, false).AddComponent<UIShop>();
+		shop.ShopName = "Helmets";
+		shop.items = new[] { new itemCard { article = "h1" }, new itemCard { article = "h2", image = new Sprite() } };
+		GameObject slot = Node("Clothes");
+		Image image = Node("Image", slot.transform).AddComponent<Image>();
+		Text title = Label("", slot.transform);
+		title.name = "title";
+		FortunePrizesClass prize = slot.AddComponent<FortunePrizesClass>();
+		prize.addCash = 300;
+		slot.AddComponent<FortuneLoadClothes>().shop = shop;
+		Engine.Frame();
+		Assert.Equal("Helmets", title.text);
+		Assert.Same(shop.items[1].image, image.sprite);
+		int cash = Player.cash;
+		prize.getPrize();
+		Assert.Equal(cash, Player.cash);
+		Engine.Frame();
+		Engine.Reset();
+		Player.bArticle.Clear();
+		Player.check();
+		Assert.True(Player.checkBArticle("h2"));
 	}
 
 	[Fact]
@@ -184,6 +216,49 @@ public class MenuTests : GameTest
 		Assert.Equal(500, Player.cash);
 		Assert.Equal(1, Player.gold);
 		Assert.False(ads.stateAd);
+
+		// The bonus screen pays its ads in turn: cash, gold, double gold, the next prize lit.
+		UnityAds bonusAds = Ads();
+		AdsBonusController bonus = Node("Bonus", null, false).AddComponent<AdsBonusController>();
+		bonus.ads = bonusAds; bonus.CashPrize = 100; bonus.GoldPrize = 2;
+		bonus.fade = new[] { 0, 1, 2 }.Select(i => Node("fade" + i).AddComponent<Image>()).ToArray();
+		bonus.gameObject.SetActive(true);
+		for (int i = 0; i < 3; i++) { bonusAds.ShowRewardedAd(); Engine.Frame(); }
+		Assert.Equal(600, Player.cash);
+		Assert.Equal(7, Player.gold);
+		Assert.Equal(new[] { 1f, 0.3f, 0.3f }, bonus.fade.Select(i => i.color.a));
+
+		// The bonus button plays its ad (the cycle starts again with cash) once, and stays gone.
+		UIAddGold add = Node("AddGold").AddComponent<UIAddGold>();
+		add.ad = bonusAds;
+		add.Show();
+		Engine.Frame();
+		Assert.Equal(700, Player.cash);
+		UIAddGold again = Node("AddGold").AddComponent<UIAddGold>();
+		Engine.Frame();
+		Assert.True(add == null && again == null);
+
+		// An interstitial after 300 s in a player's third game, and the plain ad of AdsManager.
+		int shown = Advertisement.showCount;
+		Stats.gamePlayed = 3;
+		Time.time = 301;
+		Node("Regular").AddComponent<ShowRegularAds>().ads = ads;
+		Engine.Frame();
+		Node("Manager").AddComponent<AdsManager>().ShowAds();
+		Assert.Equal(shown + 2, Advertisement.showCount);
+
+		// The second-chance offer counts down, then gives way to the crash window; gold below 2 greys its button.
+		Player.gold = 1;
+		UISecondChanseTrain offer = Node("Offer", null, false).AddComponent<UISecondChanseTrain>();
+		offer.txt = Label("10"); offer.animTxt = Label(); offer.animObj = Node("anim", null, false);
+		offer.crashedWindow = Node("Crashed", null, false);
+		offer.btnGold = Node("gold").AddComponent<Button>(); offer.btnAds = Node("ad").AddComponent<Button>();
+		offer.interval = 0.1f;
+		offer.gameObject.SetActive(true);
+		Engine.Frames(6);
+		Assert.True(offer.crashedWindow.activeSelf);
+		Assert.False(offer.btnGold.interactable);
+		Assert.True(offer.btnAds.interactable);
 	}
 
 	[Fact]
@@ -208,6 +283,37 @@ public class MenuTests : GameTest
 		Assert.Equal(Locations.getNameByNameScene("Level_02"), window.transform.GetChild(5).GetComponent<Text>().text);
 		Assert.Same(locations.LocList[1].Image.sprite, window.transform.GetChild(2).GetChild(0).GetComponent<Image>().sprite);
 		Assert.False(NewLocation(locations).window.activeSelf);
+
+		// A level locked below its rating shows the rating asked; opened at it, it stays open.
+		UIClosedLevel closed = Node("Level3", null, false).AddComponent<UIClosedLevel>();
+		closed.slides = level; closed.curLevel = 3; closed.levelForOpen = 500;
+		closed.close = Node("Closed", null, false); closed.opened = Node("Opened", null, false);
+		Label("", closed.close.transform); Label("", closed.opened.transform);
+		closed.info = Node("Info", null, false);
+		Label("", closed.info.transform); Label("Rating * needed", closed.info.transform);
+		closed.gameObject.SetActive(true);
+		Engine.Frame();
+		Assert.Equal("500", closed.close.transform.GetChild(0).GetComponent<Text>().text);
+		Assert.Equal("Rating 500 needed", closed.info.transform.GetChild(1).GetComponent<Text>().text);
+		closed.Open();
+		Assert.False(closed.open);
+		Player.raiting = 500;
+		Engine.Frame();
+		Assert.True(closed.opened.activeSelf);
+		closed.Open();
+		Player.raiting = 0;
+		Engine.Frame();
+		Assert.True(closed.open);
+		Assert.False(closed.close.activeSelf || closed.opened.activeSelf);
+
+		// The location's best result.
+		PlayerPrefs.SetInt("BestResults_Level_02", 1234);
+		UIBestResults best = Node("Best", null, false).AddComponent<UIBestResults>();
+		best.textBest = Label();
+		best.textNameLocation = Label(Locations.getNameByNameScene("Level_02"));
+		best.gameObject.SetActive(true);
+		Engine.Frame();
+		Assert.Equal("Best 1234", best.textBest.text);
 	}
 
 	// Level_01 is open from the start, Level_02 from the given rating.
@@ -317,6 +423,96 @@ public class MenuTests : GameTest
 		Input.touches = new Touch[0];
 		Assert.Equal(4f, Mathf.Abs(cam.transform.position.x), 1);
 		Assert.Equal(0f, cam.transform.position.z, 1);
+
+		// A mini icon opens its slide with a click sound.
+		PlayerPrefs.SetInt("Music", 1);
+		AudioMenu click = Node("AudioController").AddComponent<AudioMenu>();
+		click.source = click.gameObject.AddComponent<AudioSource>();
+		click.track = new AudioClip();
+		UIClickMiniSlider mini = Node("Mini").AddComponent<UIClickMiniSlider>();
+		mini.numObject = 2;
+		Engine.Frame();
+		mini.Click();
+		Assert.Equal(2, slides.curObject);
+		Assert.True(slides.miniIkon[2].GetComponent<Image>().enabled);
+		Assert.Single(click.source.played);
+
+		// A counter rises from 0 to its text within a second; a timer closes its objects; prices add up.
+		Text counter = Label("500");
+		counter.gameObject.AddComponent<CounterNum>().addString = "+";
+		CloseTimer timer = Node("Timer").AddComponent<CloseTimer>();
+		timer.time = 0.5f;
+		timer.objectForClose = new[] { Node("Hint") };
+		Engine.Frames(2);
+		Assert.Equal("+10", counter.text);
+		Engine.Frames(60);
+		Assert.Equal("+500", counter.text);
+		Assert.False(timer.objectForClose[0].activeSelf);
+		SumPrice sum = Node("Sum", null, false).AddComponent<SumPrice>();
+		sum.firstPrice = Label("12,50 USD"); sum.secondPrice = Label("1,50 USD"); sum.resultPrice = Label();
+		sum.gameObject.SetActive(true);
+		Assert.Equal("14 USD", sum.resultPrice.text);
+		sum.firstPrice.text = "12,50€"; sum.secondPrice.text = "11,25€";
+		sum.SumPrices();
+		Assert.Equal("23,75€", sum.resultPrice.text);
+
+		// The price goes once the bike is bought; the disconnect notice goes once connected.
+		UIDeletePrice price = Node("Price").AddComponent<UIDeletePrice>();
+		Server.isConnect = true;
+		UIDisconnect notice = Node("Disconnect").AddComponent<UIDisconnect>();
+		Engine.Frame();
+		Assert.True(price != null && notice == null);
+		PlayerPrefs.SetString("BMX24", Crypt.Encrypt("yes"));
+		Engine.Frame();
+		Assert.True(price == null);
+		Server.isConnect = false;
+	}
+
+	// No interstitial once NoAds is bought, no ad and no freeze where ads cannot run, the video button
+	// greyed offline; a location marker fades past 70 degrees of camera turn and hides past 90.
+	[Fact]
+	public async Task AdsHeldBackAndMarkersHiddenBehindTheCamera()
+	{
+		int shown = Advertisement.showCount;
+		Stats.gamePlayed = 3;
+		Time.time = 301;
+		PlayerPrefs.SetString("NoAds", Crypt.Encrypt("yes"));
+		Node("Regular").AddComponent<ShowRegularAds>().ads = Ads();
+		Engine.Frame();
+		Advertisement.isSupported = false;
+		Application.internetReachability = NetworkReachability.NotReachable;
+		try
+		{
+			await Task.Run(Node("Manager").AddComponent<AdsManager>().ShowAds).WaitAsync(TimeSpan.FromSeconds(5));
+			Button video = Node("Video").AddComponent<Button>();
+			Node("Net").AddComponent<UIDisableWithOutNet>().btn = video;
+			Engine.Frame();
+			Assert.False(video.interactable);
+		}
+		finally
+		{
+			Advertisement.isSupported = true;
+			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		}
+		Assert.Equal(shown, Advertisement.showCount);
+
+		Engine.LoadScene("Level_00");
+		Camera cam = new GameObject("Camera").AddComponent<Camera>();
+		Transform bike = new GameObject("Bike").transform;
+		bike.position = new Vector3(0, 0, 10);
+		Image marker = Node("Marker").AddComponent<Image>();
+		WorldTo2d markers = Node("Markers", null, false).AddComponent<WorldTo2d>();
+		markers.cam = cam; markers.target = new[] { bike }; markers.uiRect = new[] { Rect(marker.gameObject) };
+		markers.gameObject.SetActive(true);
+		Engine.Frame();
+		Assert.Equal(new Vector2(Screen.width / 2f, Screen.height / 2f), Rect(marker.gameObject).anchoredPosition);
+		cam.transform.rotation = Quaternion.Euler(0, 80, 0);
+		Engine.Frame();
+		Assert.Equal(0.5f, marker.color.a, 3);
+		cam.transform.rotation = Quaternion.Euler(0, 120, 0);
+		Engine.Frame();
+		Assert.False(marker.gameObject.activeSelf);
+		Assert.Equal(0f, marker.color.a);
 	}
 
 	[Fact]
