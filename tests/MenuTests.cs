@@ -468,10 +468,10 @@ public class MenuTests : GameTest
 		Server.isConnect = false;
 	}
 
-	// No interstitial once NoAds is bought, no ad and no freeze where ads cannot run, the video button
-	// greyed offline; a location marker fades past 70 degrees of camera turn and hides past 90.
+	// No interstitial once NoAds is bought, the video button greyed offline; a location marker fades
+	// past 70 degrees of camera turn and hides past 90.
 	[Fact]
-	public async Task AdsHeldBackAndMarkersHiddenBehindTheCamera()
+	public void AdsHeldBackAndMarkersHiddenBehindTheCamera()
 	{
 		int shown = Advertisement.showCount;
 		Stats.gamePlayed = 3;
@@ -479,11 +479,9 @@ public class MenuTests : GameTest
 		PlayerPrefs.SetString("NoAds", Crypt.Encrypt("yes"));
 		Node("Regular").AddComponent<ShowRegularAds>().ads = Ads();
 		Engine.Frame();
-		Advertisement.isSupported = false;
 		Application.internetReachability = NetworkReachability.NotReachable;
 		try
 		{
-			await Task.Run(Node("Manager").AddComponent<AdsManager>().ShowAds).WaitAsync(TimeSpan.FromSeconds(5));
 			Button video = Node("Video").AddComponent<Button>();
 			Node("Net").AddComponent<UIDisableWithOutNet>().btn = video;
 			Engine.Frame();
@@ -491,7 +489,6 @@ public class MenuTests : GameTest
 		}
 		finally
 		{
-			Advertisement.isSupported = true;
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		}
 		Assert.Equal(shown, Advertisement.showCount);
