@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.Advertisements;
