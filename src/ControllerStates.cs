@@ -590,7 +590,7 @@ public class ControllerStates : MonoBehaviour {
 			jPositionTrick = 16;
 		}	
 		
-		else if (typeControl == 3 &&  ((L.JoystickPosition.x > -0.9f && Mathf.Abs(L.JoystickPosition.y)<0.4f) || Input.GetKey (KeyCode.M)		))
+		else if (typeControl == 3 &&  ((L.JoystickPosition.x < -0.9f && Mathf.Abs(L.JoystickPosition.y)<0.4f) || Input.GetKey (KeyCode.M)		))
 		{
 			if(tr.trick == 0 && skill.grizzly != 0 && tr.grizzly.energy <= E.difEnergy && !(Time.time - difTime <= delay)) num_trick = 17;
 			else if(tr.grizzly.energy > E.difEnergy) E.Low();

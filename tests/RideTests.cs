@@ -60,11 +60,24 @@ public class RideTests : GameTest
 		Assert.True(cont.gamePlayRect.activeSelf);
 		Assert.False(cont.tapToRect.activeSelf);
 
+		EditorTargetCam target = new GameObject("CamTarget").AddComponent<EditorTargetCam>();
+		target.cont = cont;
 		Engine.Frames(100);
 		Assert.InRange(cont.currentFrame, 99, 102);
 		Vector3 rec = cont.Parse.result[cont.currentFrame].bikePos, cam = cont.Parse.resultCam[cont.currentFrame].pos;
 		Assert.InRange(cont.rbody.position.z, rec.z - 1, rec.z);
 		Assert.InRange(cont.camView.position.z, cam.z - 1, cam.z);
+		Assert.InRange(Vector3.Distance(target.transform.position, cont.rbody.position), 0, 0.5f);
+		// The hub's sound follows the recorded rear wheel.
+		SoundWheel hub = cont.rbody.GetComponent<SoundWheel>();
+		float rpm = cont.Parse.result[cont.currentFrame].WheelRrpm;
+		Assert.Equal(hub.VolumeCurve.Evaluate(rpm) * 0.8f, hub.HubSource.volume);
+		Assert.Equal(hub.PitchCurve.Evaluate(rpm), hub.HubSource.pitch);
+		// Back from a screen that hid it, the chosen view's camera is shown again.
+		cont.camView.gameObject.SetActive(false);
+		cont.EnableCamera();
+		Assert.True(cont.camView.gameObject.activeSelf);
+		Assert.False(cont.camObj.activeSelf);
 
 		RunTo(1000);
 		Engine.Frames(50);
@@ -77,10 +90,61 @@ public class RideTests : GameTest
 		Assert.False(cont.deathRect.activeSelf);
 	}
 
+	// A trigger box of the track on the recorded path at a frame, as the level's prefab holds them.
+	T Put<T>(int frame) where T : Component
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.transform.position = cont.Parse.result[frame].bikePos;
+		BoxCollider box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = new Vector3(4, 4, 1);
+		return go.AddComponent<T>();
+	}
+
 	[Fact]
 	public void Job22_TrackTriggers()
 	{
+		// The level's own triggers (three jumps, the end) and more of the kinds a track holds.
+		PlayerPrefs.SetInt("FirstView", 1);
 		Ride();
+		Put<TriggerSpeed>(100).speed = 6;
+		TriggerKontruklon tilt = Put<TriggerKontruklon>(120);
+		tilt.state = 1; tilt.tiltAngle = 10; tilt.steerAngle = 8; tilt.speedTilt = 1;
+		Put<TriggerChangeView>(160);
+		TriggerRailRide rail = Put<TriggerRailRide>(170);
+		rail.triggerRailRide = 1;
+		rail.lookAt = new[] { cont.rbody, cont.rbody, cont.camView };
+		Put<TriggerScaleFrame>(300).scale = 0.5f;
+		Put<TriggerConstForce>(350);
+		TriggerLookJump look = Put<TriggerLookJump>(380);
+		look.lookAt = new GameObject("Ramp").transform;
+		TraceManager trace = cont.gameObject.AddComponent<TraceManager>();
+		TriggerTrace line = Put<TriggerTrace>(600);
+		line.state = 1;
+		line.transform.rotation = Quaternion.Euler(0, 10, 0);
+		AudioControl audio = new GameObject("Audio").AddComponent<AudioControl>();
+		audio.bikeSource = audio.gameObject.AddComponent<AudioSource>();
+		audio.bikeSource.clip = new AudioClip();
+		cont.audiocont = audio;
+		Put<AudioTrigger>(650);
+
+		RunTo(110);
+		Assert.Equal(2, cont.trigger);
+		Assert.Equal(6.2f, cont.speed); // bike 2 rides 0.2 faster
+		Assert.True(cont.camObj.activeSelf);
+		// The tilt zone turns the steer and leans the bike against the recording's upright.
+		RunTo(150);
+		Assert.Equal(11, cont.trigger);
+		Assert.Equal(8, cont.steer);
+		Assert.InRange(cont.rbody.localRotation.eulerAngles.z, 3, 10);
+		// The rail trigger sets its look targets; the view trigger shows the chase camera and keeps the
+		// first-person choice.
+		RunTo(175);
+		Assert.Equal(1, cont.triggerRail);
+		Assert.Same(cont.camView, cont.lookAt[2]);
+		Assert.False(cont.camObj.activeSelf);
+		Assert.True(cont.camView.gameObject.activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("FirstView"));
 		RunTo(185);
 		Assert.Equal(0, cont.trigger);
 		Assert.Equal(0, cont.distance_jump);
@@ -93,6 +157,24 @@ public class RideTests : GameTest
 		RunTo(205);
 		Assert.Equal(0, cont.trigger);
 		Assert.True(cont.tr.firstJump);
+
+		// Slow motion at half the frame rate until the next jump; the run-up pose; a new look target.
+		RunTo(310);
+		int frame = cont.currentFrame;
+		Engine.Frames(20);
+		Assert.InRange(cont.currentFrame - frame, 9, 11);
+		RunTo(385);
+		Assert.Equal(-1, cont.trigger);
+		ManController man = cont.rbody.GetComponentInChildren<ManController>();
+		Assert.InRange(Vector3.Distance(man.pelvis.position, man.vkat[0].position), 0, 0.05f);
+		Assert.Same(look.lookAt, cont.lookAt[2]);
+		Assert.Equal(look.speedLook, cont.speedLookJump);
+		// The trace steers the front wheel halfway to its heading; the sound trigger replays the bike's clip.
+		RunTo(620);
+		Assert.Equal(10, trace.traceAngle, 3);
+		Assert.Equal(5, cont.WheelF.steerAngle, 1);
+		RunTo(660);
+		Assert.Single(audio.bikeSource.played);
 
 		RunTo(990);
 		Assert.Equal(3, cont.trigger);
@@ -111,8 +193,14 @@ public class RideTests : GameTest
 		Assert.Equal(1, cont.tr.trick);
 		Assert.False(cont.tr.defPoseForTrick);
 		Assert.Equal(energy - cont.tr.xup.energy, cont.E.difEnergy);
+		// The trick's sound plays once; the hands let go of the bars.
+		AudioTrick sound = cont.rbody.GetComponentInChildren<AudioTrick>();
+		HandPoserSwitch hands = cont.rbody.GetComponentInChildren<HandPoserSwitch>();
+		Engine.Frames(2);
+		Assert.Equal(new[] { sound.trickClip[0] }, sound.source.played);
+		Assert.Same(hands.open.rightTarget, hands.right.poseRoot);
 		Release();
-		Engine.Frames(30); // 1 / speed 2 = half a second
+		Engine.Frames(28); // 1 / speed 2 = half a second
 		Assert.Equal(0, cont.tr.trick);
 		Assert.Equal(0, cont.num_trick);
 		RunTo(300);
@@ -132,6 +220,42 @@ public class RideTests : GameTest
 		Assert.Equal(0, cont.num_spin);
 		Assert.Equal(energy - cont.tr.spin.energy, cont.E.difEnergy);
 		Assert.InRange(Mathf.DeltaAngle(cont.rbody.rotation.eulerAngles.y, 0), -2, 2);
+
+		// A manual: CheckManual on each frame of the stick pulled down, then m lifts the front wheel.
+		cont.gameObject.AddComponent<m>();
+		RunTo(600);
+		Hold(cont.L, 0, -1);
+		for (int i = 0; i < 40; i++) { cont.CheckManual(); Engine.Frame(); }
+		Assert.Equal(2, cont.manualState);
+		Assert.False(cont.FGround);
+		Assert.InRange(cont.rbody.localRotation.eulerAngles.x, 300, 355);
+		Release();
+		Engine.Frames(30);
+		Assert.Equal(0, cont.manualState);
+		Assert.True(cont.FGround);
+
+		// Both sticks held down on the run-up choose a backflip; a tuck no hander joins it in the air.
+		RunTo(700);
+		CheckAngleSpin check = cont.GetComponent<CheckAngleSpin>();
+		Vector2 down = new Vector2(0, -150);
+		Input.touches = new[] { new Touch { fingerId = 1, position = (Vector2)cont.L.transform.position + down },
+			new Touch { fingerId = 2, position = (Vector2)cont.R.transform.position + down } };
+		Engine.Frames(20);
+		Release();
+		Engine.Frames(2);
+		Assert.Equal("backflip", check.text[0].text);
+		Assert.Equal(10, cont.num_spin);
+		RunTo(765);
+		Hold(cont.L, 0.7f, -0.7f);
+		Engine.Frame();
+		Assert.Equal(7, cont.tr.trick);
+		Assert.True(cont.rbody.GetComponentInChildren<Animation>().IsPlaying("and"));
+		Release();
+		RunTo(790);
+		Assert.True((cont.rbody.rotation * Vector3.up).y < 0); // upside down
+		RunTo(850);
+		Assert.True(cont.rbody != null);
+		Assert.Equal(0, cont.num_spin);
 	}
 
 	[Fact]
@@ -188,6 +312,31 @@ public class RideTests : GameTest
 		int frame = cont.currentFrame;
 		Engine.Frames(20);
 		Assert.Equal(frame, cont.currentFrame);
+		// The crash sound plays when sound is on.
+		AudioDead sound = new GameObject("CrashSound").AddComponent<AudioDead>();
+		sound.source = sound.gameObject.AddComponent<AudioSource>();
+		sound.tracks = new[] { new AudioClip() };
+		sound.PlayDeadSound();
+		Assert.Empty(sound.source.played);
+		PlayerPrefs.SetInt("BGMusic", 1);
+		sound.PlayDeadSound();
+		Assert.Equal(sound.tracks, sound.source.played);
+
+		// A crash past the end line shows the result panel instead: the score, a twentieth of it paid.
+		Ride();
+		RunTo(205);
+		Hold(cont.L, -0.7f, 0.7f); // an X-up: 100 points
+		Release();
+		RunTo(990);
+		int cash = Player.cash;
+		cont.dead.death = true;
+		Engine.Frames(2);
+		l result = cont.deathRect.GetComponent<l>();
+		Assert.True(result.parent.activeSelf);
+		Assert.False(result.crashRect.activeSelf);
+		Assert.Equal("100", result.scoreText.text);
+		Assert.Equal("5$", result.addMoney.text);
+		Assert.Equal(cash + 5, Player.cash);
 	}
 
 	// The level's triggers, put in the scene by Restart: the three jumps, then the end.
@@ -268,6 +417,58 @@ public class RideTests : GameTest
 		Engine.Frames(2);
 		Assert.Equal(3, cont.trigger);
 		Assert.True(cont.endLevelRect.activeSelf);
+	}
+
+	[Fact]
+	public void ControlTypes_SwitchTheStickMapsAndAnIdleStickDoesNoTrick()
+	{
+		PlayerPrefs.SetInt("GameControllers", 1);
+		Ride();
+		// The third map is sold: unpaid, its offer stays and its button is hidden.
+		GameObject offer = new GameObject("StuntsOffer"), third = new GameObject("Type3");
+		third.SetActive(false);
+		OpenVIPStunts vip = new GameObject("Stunts").AddComponent<OpenVIPStunts>();
+		vip.disableIAPPanel = offer;
+		vip.type3 = third;
+		vip.Buying();
+		Engine.Frame();
+		Assert.True(offer.activeSelf);
+		Assert.False(third.activeSelf);
+		PlayerPrefs.SetString("IAP_Tricks", " "); // as the store keeps the purchase
+		Engine.Frame();
+		Assert.False(offer.activeSelf);
+		Assert.True(third.activeSelf);
+
+		// The switch button flips the first two maps, as does the stick pushed up; the sticks fade in the air.
+		UIChangeAlphaJoy alpha = cont.gamePlayRect.AddComponent<UIChangeAlphaJoy>();
+		alpha.cont = cont;
+		alpha.objJoy = new[] { cont.L.GetComponent<Image>() };
+		alpha.anim = new GameObject("Maps").AddComponent<AnimController>();
+		alpha.anim.anim = new[] { new GameObject("Map1").AddComponent<AnimManager>(), new GameObject("Map2").AddComponent<AnimManager>() };
+		foreach (AnimManager a in alpha.anim.anim) a.anim = new AnimUI[0];
+		alpha.ChangeType();
+		Assert.Equal(2, cont.typeControl);
+		alpha.ChangeType();
+		Assert.Equal(1, cont.typeControl);
+		Hold(cont.L, 0, 0.5f);
+		cont.ChooseTypeControl();
+		Assert.Equal(2, cont.typeControl);
+		Release();
+		RunTo(260);
+		Assert.InRange(alpha.objJoy[0].color.a, 0.3f, 0.35f);
+		RunTo(320);
+		Assert.InRange(alpha.objJoy[0].color.a, 0.95f, 1);
+
+		// The third map: an idle stick in the air does no trick (it did a grizzly, a crash on landing); left is the grizzly.
+		cont.ChooseType3();
+		RunTo(490);
+		Assert.Equal(0, cont.num_trick);
+		Hold(cont.L, -1, 0);
+		Engine.Frame();
+		Assert.Equal(17, cont.tr.trick);
+		Release();
+		RunTo(560);
+		Assert.True(cont.rbody != null);
 	}
 
 	[Fact]
