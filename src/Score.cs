@@ -49,7 +49,7 @@ public class Score : MonoBehaviour {
 	public int combo;
 
 	private ControllerStates cont;
-	private int lastTrick, spin, spinOnGround;
+	private int lastTrick, spin;
 	private bool finished;
 
 	void Awake () {
@@ -77,16 +77,15 @@ public class Score : MonoBehaviour {
 			Credit(Find(tricks, lastTrick), doneTricks);
 		lastTrick = cont.tr.trick;
 
-		// A spin counts when num_spin takes a new value in the air; it stays set after landing until
-		// the next jump clears it.
+		// A spin that is set in the air, or on the run-up of a jump, counts when the bike lands;
+		// Trick clears num_spin then.
 		if (cont.FGround && cont.RGround) {
 			if (spin != 0 && !cont.dead.death)
 				Credit(Find(spins, spin), doneSpins);
 			spin = 0;
 			combo = 0;
-			spinOnGround = cont.num_spin;
 		}
-		else if (cont.num_spin != 0 && cont.num_spin != spinOnGround)
+		else if (cont.num_spin != 0)
 			spin = cont.num_spin;
 
 		if (cont.trigger == 3 && !finished) {

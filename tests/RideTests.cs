@@ -206,9 +206,11 @@ public class RideTests : GameTest
 		RunTo(300);
 		Assert.True(cont.rbody != null);
 
-		// A 360 held on the run-up turns the bike in the air, 7 degrees a step with distance_jump 3.
+		// A 360 held on the run-up turns the bike in the air, 7 degrees a step with distance_jump 3,
+		// and scores when the bike lands.
 		RunTo(475);
 		energy = cont.E.difEnergy;
+		float points = cont.GetComponent<Score>().curScore;
 		Hold(cont.R, 1, 0);
 		RunTo(482);
 		Release();
@@ -220,6 +222,7 @@ public class RideTests : GameTest
 		Assert.Equal(0, cont.num_spin);
 		Assert.Equal(energy - cont.tr.spin.energy, cont.E.difEnergy);
 		Assert.InRange(Mathf.DeltaAngle(cont.rbody.rotation.eulerAngles.y, 0), -2, 2);
+		Assert.True(cont.GetComponent<Score>().curScore > points);
 
 		// A manual: CheckManual on each frame of the stick pulled down, then m lifts the front wheel.
 		cont.gameObject.AddComponent<m>();

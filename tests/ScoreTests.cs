@@ -157,7 +157,9 @@ public class ScoreTests : GameTest
 			Engine.Frame();
 		}
 		if (spin != 0) { cont.num_spin = spin; Engine.Frames(3); }
+		// The landing; Trick clears the spin then.
 		cont.FGround = cont.RGround = true;
+		cont.num_spin = 0;
 		Engine.Frame();
 	}
 
