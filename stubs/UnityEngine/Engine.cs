@@ -207,11 +207,5 @@ namespace UnityEngine
 					.Where(m => m.Name == name && m.GetParameters().Length <= 1).OrderByDescending(m => m.GetParameters().Length).FirstOrDefault();
 			return methods[(type, name)] = found;
 		}
-
-		internal static IEnumerator Later(MonoBehaviour b, string method, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Call(b, method, null);
-		}
 	}
 }

@@ -53,13 +53,6 @@ namespace UnityEngine
 			throw new ArgumentException("Only game objects and components are copied");
 		}
 		public static Object Instantiate(Object original) { return Instantiate<Object>(original); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			T copy = Instantiate(original);
-			Transform t = copy is GameObject g ? g.transform : ((Component)(Object)copy).transform;
-			t.position = position; t.rotation = rotation;
-			return copy;
-		}
 
 		internal virtual void DoDestroy() { destroyed = true; }
 	}
@@ -160,9 +153,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		public void SendMessage(string method, object value = null) { Engine.Send(this, method, value, false); }
 		public void BroadcastMessage(string method, object value = null) { Engine.Send(this, method, value, true); }
-		public bool CompareTag(string t) { return tag == t; }
 
 		public static GameObject Find(string path)
 		{
@@ -180,7 +171,6 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.objects) if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 
 		// A copy with its children and components; the fields of the components are copied, and
 		// references inside the copied tree are pointed at the copies, as the engine does.
@@ -257,11 +247,8 @@ namespace UnityEngine
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
 		public Component GetComponentInParent(Type type) { return gameObject.GetComponentInParent(type); }
-		public T GetComponentInParent<T>() where T : Component { return (T)GetComponentInParent(typeof(T)); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-		public void SendMessage(string method, object value = null) { gameObject.SendMessage(method, value); }
 		public void BroadcastMessage(string method, object value = null) { gameObject.BroadcastMessage(method, value); }
-		public bool CompareTag(string t) { return gameObject.tag == t; }
 		internal override void DoDestroy()
 		{
 			if (destroyed) return;
@@ -287,7 +274,6 @@ namespace UnityEngine
 				}
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledFlag && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -302,10 +288,7 @@ namespace UnityEngine
 			co.Step();
 			return co;
 		}
-		public Coroutine StartCoroutine(string method) { return StartCoroutine((IEnumerator)Engine.Call(this, method, null)); }
 		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; coroutines.Clear(); }
-		public void StopCoroutine(Coroutine co) { if (co != null) { co.done = true; coroutines.Remove(co); } }
-		public void Invoke(string method, float time) { StartCoroutine(Engine.Later(this, method, time)); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
@@ -347,7 +330,6 @@ namespace UnityEngine
 			}
 		}
 		public void SetAsLastSibling() { if (parentT != null) { parentT.children.Remove(this); parentT.children.Add(this); } }
-		public void SetAsFirstSibling() { if (parentT != null) { parentT.children.Remove(this); parentT.children.Insert(0, this); } }
 		public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
 
 		public Transform Find(string path)
@@ -361,7 +343,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string path) { return Find(path); }
 
 		public Vector3 position
 		{
@@ -395,9 +376,6 @@ namespace UnityEngine
 			position = point + q * (position - point);
 			rotation = q * rotation;
 		}
-		public void Translate(Vector3 v) { position += rotation * v; }
-		public void LookAt(Transform target) { LookAt(target.position); }
-		public void LookAt(Vector3 target) { if (target != position) rotation = Quaternion.LookRotation(target - position, Vector3.up); }
 	}
 
 	public sealed class RectTransform : Transform
@@ -450,5 +428,4 @@ namespace UnityEngine
 	public class YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 	public sealed class WaitForFixedUpdate : YieldInstruction { }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 }

@@ -48,7 +48,6 @@ namespace UnityEngine
 		public static Touch[] touches = new Touch[0];
 		public static Vector3 acceleration;
 		public static float horizontal;
-		public static Vector3 mousePosition;
 
 		public static void Press(KeyCode key) { if (held.Add(key)) down.Add(key); }
 		public static void Release(KeyCode key) { held.Remove(key); }
@@ -82,7 +81,6 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteKey(string key) { changed |= values.Remove(key); }
-		public static void DeleteAll() { values.Clear(); changed = true; }
 		public static void SetInt(string key, int value) { values[key] = value; changed = true; }
 		public static void SetFloat(string key, float value) { values[key] = value; changed = true; }
 		public static void SetString(string key, string value) { values[key] = value ?? ""; changed = true; }
@@ -142,7 +140,6 @@ namespace UnityEngine
 		public static void LoadLevel(int index) { LoadLevel(Engine.SceneName(index)); }
 		public static AsyncOperation LoadLevelAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name); }
 		public static void OpenURL(string url) { openedUrls.Add(url); }
-		public static void Quit() { }
 
 		// Writes a blank image file where the screenshot goes.
 		public static void CaptureScreenshot(string file, int superSize = 0)
@@ -224,8 +221,6 @@ namespace UnityEngine
 	{
 		public static readonly List<string> lines = new List<string>();
 		public static void Log(object message) { lines.Add(message + ""); }
-		public static void LogError(object message) { Log(message); }
-		public static void LogWarning(object message) { Log(message); }
 	}
 
 	public static class Screen
@@ -258,6 +253,5 @@ namespace UnityEngine.SceneManagement
 	{
 		// Null for a scene that is not in the build's list.
 		public static AsyncOperation LoadSceneAsync(string name) { return Engine.HasScene(name) ? new AsyncOperation(name) : null; }
-		public static void LoadScene(string name) { Application.LoadLevel(name); }
 	}
 }
