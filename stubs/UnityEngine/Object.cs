@@ -83,11 +83,18 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (activeSelfFlag == value) return;
+			Change(() => activeSelfFlag = value);
+		}
+
+		// Makes a change to the tree's activity, then wakes the scripts that now run and sends
+		// OnDisable to those that stopped.
+		internal void Change(Action change)
+		{
 			List<MonoBehaviour> before = Behaviours(true);
-			activeSelfFlag = value;
+			change();
 			List<MonoBehaviour> after = Behaviours(true);
-			if (value) { foreach (MonoBehaviour b in after) if (!before.Contains(b)) Engine.Activate(b); }
-			else foreach (MonoBehaviour b in before) if (!after.Contains(b)) Engine.Deactivate(b);
+			foreach (MonoBehaviour b in after) if (!before.Contains(b)) Engine.Activate(b);
+			foreach (MonoBehaviour b in before) if (!after.Contains(b)) Engine.Deactivate(b);
 		}
 
 		// The enabled behaviours of this object and its children that run now.
@@ -318,16 +325,11 @@ namespace UnityEngine
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			Vector3 pos = position; Quaternion rot = rotation;
-			bool wasActive = gameObject.activeInHierarchy;
-			List<MonoBehaviour> before = gameObject.Behaviours(true);
-			SetParentRaw(p);
-			if (worldPositionStays) { position = pos; rotation = rot; }
-			if (wasActive != gameObject.activeInHierarchy)
+			gameObject.Change(() =>
 			{
-				List<MonoBehaviour> after = gameObject.Behaviours(true);
-				foreach (MonoBehaviour b in after) if (!before.Contains(b)) Engine.Activate(b);
-				foreach (MonoBehaviour b in before) if (!after.Contains(b)) Engine.Deactivate(b);
-			}
+				SetParentRaw(p);
+				if (worldPositionStays) { position = pos; rotation = rot; }
+			});
 		}
 		public void SetAsLastSibling() { if (parentT != null) { parentT.children.Remove(this); parentT.children.Add(this); } }
 		public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
