@@ -95,7 +95,7 @@ public class MenuTests : GameTest
 		Assert.Null(again.bikes[0].parts[0].material.mainTexture);
 	}
 
-	// A wheel of eight cash prizes 100 wide, the selector over the third slot, as UIFortuneInit
+	// A wheel of eight cash prizes 150 wide, the selector over the third slot, as UIFortuneInit
 	// makes it from its prefab.
 	static UIFortune Fortune(UnityAds ads)
 	{
@@ -107,14 +107,15 @@ public class MenuTests : GameTest
 		for (int i = 0; i < 8; i++)
 		{
 			GameObject item = f.listObject[i] = Node("Prize" + i, f.content.transform);
-			Rect(item).anchoredPosition = new Vector2(i * 100, 0);
+			Rect(item).anchoredPosition = new Vector2(i * 150, 0);
+			Rect(item).sizeDelta = new Vector2(150, 150);
 			item.AddComponent<FortunePrizesClass>().addCash = 100 * (i + 1);
 			for (int c = 0; c < 4; c++) Node("c" + c, item.transform, c != 3);
 		}
 		f.prefabPrize = f.listObject[0];
 		f.lastItem = 7;
 		f.forceSpeed = 3000;
-		Rect(Node("select", wheel.transform)).anchoredPosition = new Vector2(200, 0);
+		Rect(Node("select", wheel.transform)).anchoredPosition = new Vector2(300, 0);
 		f.FirstButtonGroup = Node("First", wheel.transform, false);
 		for (int c = 0; c < 3; c++) Node("b" + c, f.FirstButtonGroup.transform, c == 1);
 		f.SecondButtonFroup = Node("Second", wheel.transform, false);
@@ -139,7 +140,7 @@ public class MenuTests : GameTest
 		int won = Array.FindIndex(f.listObject, o => o.transform.parent == f.transform);
 		Assert.Equal(cash + 100 * (won + 1), Player.cash);
 		Assert.True(f.listObject[won].transform.GetChild(3).gameObject.activeSelf);
-		Assert.InRange(Rect(f.listObject[won]).anchoredPosition.x, 198f, 202f);
+		Assert.InRange(Rect(f.listObject[won]).anchoredPosition.x, 298f, 302f);
 		Engine.Frames(10);
 		Assert.Equal(cash + 100 * (won + 1), Player.cash);
 	}

@@ -94,16 +94,23 @@ public class MiscTests : GameTest
 	[Fact]
 	public void Job16_MenuTutorial()
 	{
-		PlayerPrefs.SetInt("Tutor", 1);
 		GameObject canvas = Obj("Canvas"), shop = Obj("Shop", true, canvas.transform), old = Obj("Old");
 		UISlides slides = Obj("Slides", false).AddComponent<UISlides>();
-		MenuTutor tutor = Add<MenuTutor>("Tutor", t => {
+		Func<MenuTutor> menu = () => Add<MenuTutor>("Tutor", t => {
 			t.rectTutor = Enumerable.Range(0, 4).Select(i => Obj("rect" + i, false, t.transform)).ToArray();
 			t.objectForSibiling = Enumerable.Range(0, 4).Select(i => Obj("item" + i, true, canvas.transform).transform).ToArray();
 			t.objectForCheckActive = new[] { shop };
 			t.slides = slides;
 			t.deleteObject = new[] { old };
 		}, canvas.transform);
+		// A player past the tutorial: the menu's tutor goes and its slides stay on.
+		PlayerPrefs.SetInt("Tutor", 3);
+		MenuTutor done = menu();
+		Engine.Frame();
+		Assert.True(done == null && slides.enabled && old != null);
+
+		PlayerPrefs.SetInt("Tutor", 1);
+		MenuTutor tutor = menu();
 		Engine.Frame();
 		Assert.Equal(2, PlayerPrefs.GetInt("Tutor"));
 		Assert.True(old == null);

@@ -66,5 +66,16 @@ public class TutorTests : GameTest
 		Engine.Frame();
 		Assert.Equal("Splash", Application.loadedLevelName);
 		Assert.Equal(3, PlayerPrefs.GetInt("Tutor"));
+
+		// After the tutorial, Level_07 is a level like the others: loaded through the loading screen, ridden.
+		PlayerPrefs.SetString("LevelForLoad", "Level_07");
+		Engine.LoadScene("Splash");
+		RunUntil(() => Application.loadedLevelName == "Level_07" && Object.FindObjectOfType<splash>() == null);
+		cont = GameObject.FindWithTag("GUI").GetComponent<ControllerStates>();
+		Assert.Null(Object.FindObjectOfType<Tutor>());
+		RunUntil(() => GameObject.Find("Canvas/IntroTap") != null);
+		GameObject.Find("Canvas/IntroTap").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+		RunUntil(() => cont.currentFrame > 300);
+		Assert.True(cont.START && cont.currentFrame > 300);
 	}
 }

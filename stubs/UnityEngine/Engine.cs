@@ -107,11 +107,19 @@ namespace UnityEngine
 		static void StartNew()
 		{
 			foreach (MonoBehaviour b in behaviours.ToArray())
-				if (!b.started && !b.destroyed && b.awoken && b.enabled && b.gameObject.activeInHierarchy)
+				if (!b.started && !b.destroyed && b.awoken && b.enabled && b.gameObject.activeInHierarchy && !Destroying(b))
 				{
 					b.started = true;
 					if (Call(b, "Start", null) is IEnumerator routine) b.StartCoroutine(routine);
 				}
+		}
+
+		// A script whose object (or a parent) or itself waits to be destroyed gets no Start.
+		static bool Destroying(MonoBehaviour b)
+		{
+			if (pendingDestroy.Contains(b)) return true;
+			for (Transform t = b.transform; t != null; t = t.parent) if (pendingDestroy.Contains(t.gameObject)) return true;
+			return false;
 		}
 
 		static void Resume(bool fixedStep)
@@ -196,7 +204,9 @@ namespace UnityEngine
 		{
 			MethodInfo m = Method(b.GetType(), method);
 			if (m == null) return null;
-			return m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { value });
+			// An exception of a script is logged and the frame goes on, as the engine does.
+			try { return m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { value }); }
+			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
 		}
 
 		static MethodInfo Method(Type type, string name)

@@ -307,7 +307,11 @@ namespace UnityEngine
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
-		internal void CopyFrom(Transform o) { localPosition = o.localPosition; localRotation = o.localRotation; localScale = o.localScale; }
+		internal void CopyFrom(Transform o)
+		{
+			localPosition = o.localPosition; localRotation = o.localRotation; localScale = o.localScale;
+			if (this is RectTransform r && o is RectTransform s) { r.sizeDelta = s.sizeDelta; r.pivot = s.pivot; }
+		}
 
 		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
@@ -406,7 +410,10 @@ namespace UnityEngine
 			while (!done && stack.Count > 0)
 			{
 				IEnumerator top = stack.Peek();
-				if (!top.MoveNext()) { stack.Pop(); continue; }
+				bool more;
+				try { more = top.MoveNext(); }
+				catch (Exception e) { Debug.LogException(e); break; }
+				if (!more) { stack.Pop(); continue; }
 				object y = top.Current;
 				if (y is IEnumerator nested) { stack.Push(nested); continue; }
 				waiting = y is WaitForSeconds w ? (object)(Time.time + w.seconds) : y;

@@ -221,6 +221,7 @@ namespace UnityEngine
 	{
 		public static readonly List<string> lines = new List<string>();
 		public static void Log(object message) { lines.Add(message + ""); }
+		public static void LogException(Exception exception) { lines.Add(exception.ToString()); }
 	}
 
 	public static class Screen
