@@ -77,7 +77,7 @@ public static partial class Scenes
 		restart.prefabTrigger = new GameObject[10];
 		GameObject assets = new GameObject("Prefabs");
 		assets.SetActive(false);
-		GameObject triggers = LevelParts.Triggers(rec, assets.transform, scene == "Level_11" ? 1000 : frames);
+		GameObject triggers = LevelParts.Triggers(rec, assets.transform, frames - 6);
 		if (scene == "Level_07") restart.prefabTrigger[6] = triggers;
 		if (scene == "Level_11") restart.prefabTrigger[9] = triggers;
 

@@ -33,14 +33,13 @@ public static class Program
 	{
 		Engine.Frames(5);
 		Console.WriteLine("Menu: cash " + Player.cash + ", gold " + Player.gold + ", rating " + Player.raiting);
-		if (!((UIBikeDontReady)UnityEngine.Object.FindObjectOfType(typeof(UIBikeDontReady))).Check())
+		// The player presses Level_11's play button: with the bike fit to ride, the loading screen loads it.
+		GameObject.Find("MenuCanvas/Locations/Level_11/Play").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+		if (GameObject.Find("MenuCanvas/BikeDontReadyDialog") != null)
 		{
 			Console.WriteLine("The bike needs a repair");
 			return;
 		}
-		// The player picks Level_11: the loading screen loads it.
-		PlayerPrefs.SetString("LevelForLoad", "Level_11");
-		Application.LoadLevel("Splash");
 		RunUntil(() => Application.loadedLevelName == "Level_11", 600);
 		Console.WriteLine("Loaded " + Application.loadedLevelName + ": " + GameObject.Find("SplashCanvas/ToLevel/NameLocation").GetComponent<UnityEngine.UI.Text>().text);
 		Ride();

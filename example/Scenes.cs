@@ -59,7 +59,7 @@ public static partial class Scenes
 		for (int i = 0; i < s.locImage.Length; i++) s.locImage[i] = new Sprite { name = "location " + (i + 1) };
 	}
 
-	// The menu: the wallet header and the level choice.
+	// The menu: the wallet header, the level choice and the locations.
 	static void Menu()
 	{
 		var canvas = UI("MenuCanvas");
@@ -74,5 +74,20 @@ public static partial class Scenes
 		var ready = UI<UIBikeDontReady>("BikeReady", canvas.transform);
 		ready.dialog = UI("BikeDontReadyDialog", canvas.transform);
 		ready.dialog.SetActive(false);
+
+		// The location chooser: each location's art and its play button (Level_01 is not in this build).
+		var chooser = UI<UILocationManager>("Locations", canvas.transform);
+		chooser.content = (RectTransform)chooser.transform;
+		chooser.bikeReady = ready;
+		string[] scenes = { "Level_07", "Level_11", "Level_01", "Level_08" };
+		int[] ratings = { 0, 0, 0, 1000 };
+		chooser.LocList = new Location[scenes.Length];
+		for (int i = 0; i < scenes.Length; i++)
+		{
+			int n = i;
+			var location = UI(scenes[i], chooser.transform);
+			chooser.LocList[i] = new Location { nameLevel = scenes[i], minRaiting = ratings[i], Image = location.AddComponent<Image>() };
+			UI<Button>("Play", location.transform).onClick.AddListener(() => chooser.Play(n));
+		}
 	}
 }

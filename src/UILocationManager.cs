@@ -8,6 +8,7 @@ public class UILocationManager : MonoBehaviour {
 	// The scrolled list of locations, one locationHeight apart from the top.
 	public RectTransform content;
 	public float locationHeight = 400;
+	public UIBikeDontReady bikeReady;
 
 	public void CheckOpenedLocation() {
 		for(int i = 0; i < LocList.Length; i++)
@@ -25,6 +26,18 @@ public class UILocationManager : MonoBehaviour {
 				PlayerPrefs.SetString("NewOpenLevel", LocList[i].nameLevel);
 		PlayerPrefs.SetInt("LastCheckRaiting", Mathf.Max(lastRaiting, Player.raiting));
 		CheckOpenedLocation();
+	}
+
+	/// <summary>
+	/// The play button of location i: an open location with a bike fit to ride goes to its level
+	/// through the loading screen. Otherwise nothing starts (a broken bike opens its dialog).
+	/// </summary>
+	public void Play(int i) {
+		CheckOpenedLocation();
+		if(LocList[i].open && bikeReady.Check()) {
+			PlayerPrefs.SetString("LevelForLoad", LocList[i].nameLevel);
+			Application.LoadLevel("Splash");
+		}
 	}
 
 	public void ChangeLocation(int i) {

@@ -30,6 +30,7 @@ public class splash : MonoBehaviour {
 
     public virtual void Start() {
         Debug.Log(RuntimeServices.op_Addition("LEVEL: ", PlayerPrefs.GetString("LevelForLoad")));
+        Load();
         // Menu and editor loads get the plain logo screen; other levels get a persistent loading
         // screen with the location art.
         if (PlayerPrefs.GetString("LevelForLoad") != "Level_00" && PlayerPrefs.GetString("LevelForLoad") != "Editor") {
@@ -52,7 +53,6 @@ public class splash : MonoBehaviour {
             progressLine = (Image)logo.transform.GetChild(0).GetChild(0).GetComponent(typeof(Image));
         }
         completedFade = true;
-        Load();
         // Activation is allowed at once, so the scene can switch before the bar fills.
         async.allowSceneActivation = true;
         PlayerPrefs.SetInt("ResetDeath", 0);
@@ -100,8 +100,10 @@ public class splash : MonoBehaviour {
         string s1 = PlayerPrefs.GetString("LevelForLoad");
         Debug.Log(RuntimeServices.op_Addition("Load Level: ", s1));
         async = SceneManager.LoadSceneAsync(s1);
-        // If the scene name is not in the build, loading falls back to the menu.
-        if (RuntimeServices.EqualityOperator(async, null))
+        // If the scene name is not in the build, loading falls back to the menu, shown as a menu load.
+        if (RuntimeServices.EqualityOperator(async, null)) {
             async = SceneManager.LoadSceneAsync("Level_00");
+            PlayerPrefs.SetString("LevelForLoad", "Level_00");
+        }
     }
 }

@@ -314,6 +314,34 @@ public class MenuTests : GameTest
 		best.gameObject.SetActive(true);
 		Engine.Frame();
 		Assert.Equal("Best 1234", best.textBest.text);
+
+		// The menu's play buttons: a closed location or a broken bike starts nothing; an open one is
+		// loaded through the loading screen and ridden to its finish screen; one not in the build
+		// brings the menu back without the loading screen.
+		Func<string, Button> play = scene => GameObject.Find("MenuCanvas/Locations/" + scene + "/Play").GetComponent<Button>();
+		PlayerPrefs.SetInt("Bike", 2);
+		Engine.LoadScene("Level_00");
+		play("Level_08").onClick.Invoke();
+		Player.changeBikeStatus(95);
+		play("Level_07").onClick.Invoke();
+		Engine.Frames(3);
+		Assert.Equal("Level_00", Application.loadedLevelName);
+		Assert.NotNull(GameObject.Find("MenuCanvas/BikeDontReadyDialog"));
+		Player.changeBikeStatus(-95);
+		foreach (string scene in new[] { "Level_07", "Level_11" })
+		{
+			Engine.LoadScene("Level_00");
+			play(scene).onClick.Invoke();
+			Until(() => Application.loadedLevelName == scene);
+			Assert.Equal(Locations.getNameByNameScene(scene), GameObject.Find("SplashCanvas/ToLevel/NameLocation").GetComponent<Text>().text);
+			Until(() => GameObject.Find("Canvas/IntroTap") != null);
+			GameObject.Find("Canvas/IntroTap").GetComponent<Button>().onClick.Invoke();
+			ControllerStates cont = GameObject.FindWithTag("GUI").GetComponent<ControllerStates>();
+			Until(() => cont.endLevelRect.activeSelf);
+		}
+		Engine.LoadScene("Level_00");
+		play("Level_01").onClick.Invoke();
+		Until(() => Application.loadedLevelName == "Level_00" && UnityEngine.Object.FindObjectOfType<splash>() == null, 100);
 	}
 
 	// Level_01 is open from the start, Level_02 from the given rating.
