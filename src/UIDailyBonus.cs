@@ -26,9 +26,9 @@ public void Start()
 	Debug.Log("Delta Time for start Pc " + (System.Environment.TickCount / 1000 - PlayerPrefs.GetInt("DayilyLastUpTime")));
 	
 	// The bonus is skipped when it was already taken today, or when less than 12 hours of uptime
-	// have passed since the last claim. The uptime check applies only if the tick count has not
-	// reset and is past one hour.
-	if(PlayerPrefs.GetInt("DayilyLastDay") == timeNow.Day || System.Environment.TickCount/1000 - PlayerPrefs.GetInt("DayilyLastUpTime") <= 12 * 3600 && System.Environment.TickCount / 1000 > PlayerPrefs.GetInt("DayilyLastUpTime") && System.Environment.TickCount / 1000 > 3600)
+	// have passed since the last claim. The uptime check applies only after a claim, if the tick
+	// count has not reset and is past one hour.
+	if(PlayerPrefs.GetInt("DayilyLastDay") == timeNow.Day || PlayerPrefs.HasKey("DayilyLastUpTime") && System.Environment.TickCount/1000 - PlayerPrefs.GetInt("DayilyLastUpTime") <= 12 * 3600 && System.Environment.TickCount / 1000 > PlayerPrefs.GetInt("DayilyLastUpTime") && System.Environment.TickCount / 1000 > 3600)
 		Destroy(gameObject);
 	else
 	{

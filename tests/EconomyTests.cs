@@ -119,12 +119,15 @@ public class EconomyTests : GameTest
 		Assert.False(crashed.iapRect.activeSelf);
 	}
 
-	// The bonus window of the menu, with the five days' prizes.
+	// The bonus window of the menu, with the five days' prizes; dayBonus 0 is a new player, no claim kept.
 	static UIDailyBonus DailyBonus(int lastDay, int dayBonus)
 	{
-		PlayerPrefs.SetInt("DayilyLastDay", lastDay);
-		PlayerPrefs.SetInt("DayBonus", dayBonus);
-		PlayerPrefs.SetInt("DayilyLastUpTime", Environment.TickCount / 1000 - 13 * 3600);
+		if (dayBonus > 0)
+		{
+			PlayerPrefs.SetInt("DayilyLastDay", lastDay);
+			PlayerPrefs.SetInt("DayBonus", dayBonus);
+			PlayerPrefs.SetInt("DayilyLastUpTime", Environment.TickCount / 1000 - 13 * 3600);
+		}
 		UIDailyBonus bonus = Script<UIDailyBonus>();
 		bonus.bonus = new prize[] {
 			new prize { type = 0, cash = 100 }, new prize { type = 1, gold = 3 }, new prize { type = 0, cash = 300 },
@@ -142,7 +145,11 @@ public class EconomyTests : GameTest
 	{
 		Player.check();
 		int today = DateTime.Now.Day;
-		UIDailyBonus bonus = DailyBonus(today - 1, 2);
+		// A new player gets day 1 whatever the device's uptime (the 12-hour rule follows a claim).
+		UIDailyBonus bonus = DailyBonus(0, 0);
+		Assert.True(bonus.btn[0].activeSelf);
+		Assert.Equal("+100", bonus.btn[0].transform.GetChild(1).GetComponent<Text>().text);
+		bonus = DailyBonus(today - 1, 2);
 		Assert.True(bonus.daysObject[1].activeSelf);
 		Assert.True(bonus.btn[1].activeSelf);
 		Assert.Equal("+3", bonus.btn[1].transform.GetChild(1).GetComponent<Text>().text);
