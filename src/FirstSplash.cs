@@ -83,6 +83,8 @@ public class FirstSplash : MonoBehaviour {
             PlayerPrefs.SetInt("CurrentLevel", 0);
         if (!PlayerPrefs.HasKey("Music"))
             PlayerPrefs.SetInt("Music", 1);
+        if (!PlayerPrefs.HasKey("BGMusic"))
+            PlayerPrefs.SetInt("BGMusic", 1);
         // Here TypeHelmet is a string, while Init stores it as an int under the same key.
         if (!PlayerPrefs.HasKey("TypeHelmet"))
             PlayerPrefs.SetString("TypeHelmet", "helmet");

@@ -26,6 +26,8 @@ public class Init : MonoBehaviour {
             PlayerPrefs.SetInt("CurrentLevel", 0);
         if (!PlayerPrefs.HasKey("Music"))
             PlayerPrefs.SetInt("Music", 1);
+        if (!PlayerPrefs.HasKey("BGMusic"))
+            PlayerPrefs.SetInt("BGMusic", 1);
         if (!PlayerPrefs.HasKey("TypeHelmet"))
             PlayerPrefs.SetInt("TypeHelmet", 1);
         // Devices with more than 1500 MB of memory default to quality 1, others to 0.

@@ -48,6 +48,23 @@ public class MiscTests : GameTest
 	[Fact]
 	public void Job14_SettingsAndSound()
 	{
+		// A fresh install: the boot goes to the tutorial level, whose music, bike sound and crash sound play.
+		Engine.LoadScene("Boot");
+		for (int i = 0; i < 600 && Application.loadedLevelName == "Boot"; i++) Engine.Frame();
+		AudioClip track = new AudioClip();
+		AudioControl level = Add<AudioControl>("LevelAudio", c => {
+			c.backgroundSource = Obj("BG").AddComponent<AudioSource>(); c.bikeSource = Obj("BikeSound").AddComponent<AudioSource>();
+			c.bgClips = c.bikeClips = new[] { track };
+		});
+		AudioDead dead = Add<AudioDead>("Dead", d => { d.source = d.gameObject.AddComponent<AudioSource>(); d.tracks = new[] { track }; });
+		Engine.Frame();
+		dead.PlayDeadSound();
+		Assert.Equal("Level_07", Application.loadedLevelName);
+		Assert.True(level.bikeSource != null);
+		Assert.Same(track, level.backgroundSource.played.Single());
+		Assert.Single(dead.source.played);
+		Engine.Reset();
+
 		PlayerPrefs.SetInt("Launguage", 1); PlayerPrefs.SetInt("Quallity", 1); PlayerPrefs.SetInt("Music", 1);
 		GameObject canvas = Obj("Canvas");
 		GameObject music = Obj("Music"); music.tag = "Music";
