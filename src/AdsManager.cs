@@ -17,10 +17,8 @@ public class AdsManager : MonoBehaviour {
     public virtual void ShowAds() {
         if (Advertisement.isSupported)
             Advertisement.Initialize(gameId, enableTestMode);
-        // Busy-waits on the main thread until ads are ready, freezing the game meanwhile; never
-        // returns if ads are unsupported.
-        do {
-        } while (!Advertisement.isInitialized || !Advertisement.IsReady());
+        if (!Advertisement.isInitialized || !Advertisement.IsReady())
+            return;
         Advertisement.Show();
         Dictionary<string, object> eventData = new Dictionary<string, object>();
         eventData.Add("View simple ads", 1);

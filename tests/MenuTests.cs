@@ -243,7 +243,13 @@ public class MenuTests : GameTest
 		Time.time = 301;
 		Node("Regular").AddComponent<ShowRegularAds>().ads = ads;
 		Engine.Frame();
-		Node("Manager").AddComponent<AdsManager>().ShowAds();
+		AdsManager manager = Node("Manager").AddComponent<AdsManager>();
+		manager.ShowAds();
+		Assert.Equal(shown + 2, Advertisement.showCount);
+		// Where ads can't run, it returns without an ad.
+		Advertisement.isSupported = false;
+		try { manager.ShowAds(); }
+		finally { Advertisement.isSupported = true; }
 		Assert.Equal(shown + 2, Advertisement.showCount);
 
 		// The second-chance offer counts down, then gives way to the crash window; gold below 2 greys its button.
