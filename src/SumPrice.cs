@@ -37,13 +37,13 @@ public class SumPrice : MonoBehaviour
                 text = array[1];
                 // Commas become dots before parsing, so "12,50" parses as 12.5.
                 num = (((float)UnityScript.Lang.UnityBuiltins.parseFloat(array[0].Replace(",", "."))) + ((float)UnityScript.Lang.UnityBuiltins.parseFloat(array2[0].Replace(",", "."))));
-                resultPrice.text = (string.Empty + ((num + (string.Empty + (" " + text)))));
+                resultPrice.text = (string.Empty + ((Math.Round(num, 2) + (string.Empty + (" " + text)))));
             }
             else
             {
                 text = array[0];
                 num = (((float)UnityScript.Lang.UnityBuiltins.parseFloat(array[1].Replace(",", "."))) + ((float)UnityScript.Lang.UnityBuiltins.parseFloat(array2[1].Replace(",", "."))));
-                resultPrice.text = (string.Empty + ((text + (string.Empty + (" " + num)))));
+                resultPrice.text = (string.Empty + ((text + (string.Empty + (" " + Math.Round(num, 2))))));
             }
         }
         else
@@ -59,7 +59,7 @@ public class SumPrice : MonoBehaviour
                 // The second price is cut at the same index as the first, so both must have the
                 // same number of digits before the comma.
                 num = (((float)UnityScript.Lang.UnityBuiltins.parseFloat(firstPrice.text.Substring(0, num2).Replace(",", "."))) + ((float)UnityScript.Lang.UnityBuiltins.parseFloat(secondPrice.text.Substring(0, num2).Replace(",", "."))));
-                resultPrice.text = (string.Empty + ((string.Empty + num) + text));
+                resultPrice.text = (string.Empty + ((string.Empty + Math.Round(num, 2)) + text));
                 // Turns the decimal dot back into a comma to match the input style.
                 resultPrice.text = resultPrice.text.Replace(".", ",");
             }

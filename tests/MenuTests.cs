@@ -454,12 +454,15 @@ public class MenuTests : GameTest
 		Assert.Equal("+500", counter.text);
 		Assert.False(timer.objectForClose[0].activeSelf);
 		SumPrice sum = Node("Sum", null, false).AddComponent<SumPrice>();
-		sum.firstPrice = Label("12,50 USD"); sum.secondPrice = Label("1,50 USD"); sum.resultPrice = Label();
+		sum.firstPrice = Label("4,99 EUR"); sum.secondPrice = Label("2,49 EUR"); sum.resultPrice = Label();
 		sum.gameObject.SetActive(true);
-		Assert.Equal("14 USD", sum.resultPrice.text);
-		sum.firstPrice.text = "12,50€"; sum.secondPrice.text = "11,25€";
+		Assert.Equal("7.48 EUR", sum.resultPrice.text);
+		sum.firstPrice.text = "EUR 4,99"; sum.secondPrice.text = "EUR 2,49";
 		sum.SumPrices();
-		Assert.Equal("23,75€", sum.resultPrice.text);
+		Assert.Equal("EUR 7.48", sum.resultPrice.text);
+		sum.firstPrice.text = "4,99€"; sum.secondPrice.text = "2,49€";
+		sum.SumPrices();
+		Assert.Equal("7,48€", sum.resultPrice.text);
 
 		// The price goes once the bike is bought; the disconnect notice goes once connected.
 		UIDeletePrice price = Node("Price").AddComponent<UIDeletePrice>();
