@@ -7,8 +7,8 @@ public class UIStats : MonoBehaviour {
  	public Text[] txt;
 	
 	public void UpdateValue(){ 
-		 		// Whole hours, so 5400 seconds shows "1 h 30 m"; minutes use the remainder.
-		 		txt[0].text = "" +  Mathf.FloorToInt(Stats.timePlayed/60/60) +" h " + Mathf.RoundToInt((Stats.timePlayed/60)%60) + " m";
+		 		// Whole hours, so 5400 seconds shows "1 h 30 m"; whole minutes of the remainder.
+		 		txt[0].text = "" +  Mathf.FloorToInt(Stats.timePlayed/60/60) +" h " + Mathf.FloorToInt((Stats.timePlayed/60)%60) + " m";
 		 		txt[1].text = "" + Stats.gamePlayed;
 		 		txt[2].text = "" + Stats.crash;
 		 		txt[3].text = "" + Stats.spendCash;

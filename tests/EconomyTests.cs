@@ -238,6 +238,9 @@ public class EconomyTests : GameTest
 		for (int i = 0; i < 8; i++) stats.txt[i] = Label();
 		stats.UpdateValue();
 		Assert.Equal(new[] { "1 h 30 m", "0", "1", "120", "2", "0", "500", "900" }, Array.ConvertAll(stats.txt, t => t.text));
+		Stats.timePlayed = 3570;
+		stats.UpdateValue();
+		Assert.Equal("0 h 59 m", stats.txt[0].text);
 	}
 
 	[Fact]
