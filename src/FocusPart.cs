@@ -15,5 +15,6 @@ public class FocusPart : MonoBehaviour {
 		// part is on layer 8 at a time.
 		for(var i = 0; i < bike[0].parts.Length; i++)bike[0].parts[i].layer= 0;
 		bike[0].parts[num].layer= 8;
+		FindObjectOfType<PartNavigation>().NumberOfPart = num;
 	}
 }

@@ -20,6 +20,10 @@ public class PartNavigation : MonoBehaviour {
 	public int numBike;
 	public int NumberOfPart;
 
+	public void Start() {
+		loadColor();
+	}
+
 	public void saveColor() {
 		PaintPart[] parts = bikes[numBike].parts;
 		for(int i = 0; i < parts.Length; i++)

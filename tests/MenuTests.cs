@@ -40,7 +40,7 @@ public class MenuTests : GameTest
 		return t;
 	}
 
-	// The paint shop of two paints (5 and 50 gold) over a bike of two parts, part 1 chosen.
+	// The paint shop of two paints (5 and 50 gold) over the bike's parts.
 	static UICustomPaint PaintShop(PartNavigation nav)
 	{
 		Transform prefabs = Node("Prefabs", null, false).transform;
@@ -62,12 +62,13 @@ public class MenuTests : GameTest
 		Engine.Frame();
 		return paint;
 	}
+	// The menu's two bikes of two parts (frame, fork), bike 2 ridden.
 	static PartNavigation Bike()
 	{
-		PlayerPrefs.SetInt("Bike", 1);
+		PlayerPrefs.SetInt("Bike", 2);
 		PartNavigation nav = new GameObject("PartNavigation").AddComponent<PartNavigation>();
-		nav.bikes = new[] { new PaintBike { parts = new[] { new PaintPart { material = new Material() }, new PaintPart { material = new Material() } } } };
-		nav.NumberOfPart = 1;
+		nav.bikes = new PaintBike[2];
+		for (int i = 0; i < 2; i++) nav.bikes[i] = new PaintBike { parts = new[] { new PaintPart { material = new Material() }, new PaintPart { material = new Material() } } };
 		Engine.Frame();
 		return nav;
 	}
@@ -78,21 +79,22 @@ public class MenuTests : GameTest
 		Player.gold = 12; Player.bArticle.Clear();
 		PartNavigation nav = Bike();
 		UICustomPaint shop = PaintShop(nav);
+		FocusPart focus = new GameObject("Focus").AddComponent<FocusPart>();
+		focus.bike = new[] { new partsBike { parts = new[] { new GameObject("frame"), new GameObject("fork") } } };
+		focus.ChoosePart(1);
 		shop.transform.GetChild(1).GetComponent<ItemButton>().clickPaint("BUY");
 		Assert.Equal(7, Player.gold);
 		Assert.True(Player.checkBArticle("p1"));
 		Assert.False(shop.items[1].@lock.activeSelf);
-		Assert.Same(shop.items[1].texture, nav.bikes[0].parts[1].material.mainTexture);
-		Assert.Null(nav.bikes[0].parts[0].material.mainTexture);
+		Assert.Same(shop.items[1].texture, nav.bikes[1].parts[1].material.mainTexture);
+		Assert.Null(nav.bikes[1].parts[0].material.mainTexture);
 		Engine.Frame();
 
-		// The next launch: the menu's bike gets its paint back.
+		// The next launch: the menu's ridden bike gets its paint back.
 		Engine.Reset();
 		PartNavigation again = Bike();
-		again.loadColor();
-		Assert.Equal("flame", again.bikes[0].parts[1].textureFilename);
-		Assert.Equal("flame", again.bikes[0].parts[1].material.mainTexture.name);
-		Assert.Null(again.bikes[0].parts[0].material.mainTexture);
+		Assert.Equal("flame", again.bikes[1].parts[1].material.mainTexture.name);
+		Assert.Null(again.bikes[1].parts[0].material.mainTexture);
 	}
 
 	// A wheel of eight cash prizes 100 wide, the selector over the third slot, as UIFortuneInit
@@ -529,8 +531,8 @@ public class MenuTests : GameTest
 		shop.itemClick("BUY_1");
 		Assert.Equal(4, Player.gold);
 		Assert.True(shop.items[1].@lock.activeSelf);
-		Assert.Null(nav.bikes[0].parts[1].material.mainTexture);
-		Assert.False(PlayerPrefs.HasKey("Paint_0_1"));
+		Assert.Null(nav.bikes[1].parts[0].material.mainTexture);
+		Assert.False(PlayerPrefs.HasKey("Paint_1_0"));
 
 		Player.gold = 0;
 		UnityAds ads = Ads();
