@@ -43,8 +43,8 @@ public virtual void dead () {
 	Replace ();
 	GameObject.FindWithTag("Characters").BroadcastMessage("Replace");
 	
-	// Crash analytics and stats are skipped while Tutor is nonzero.
-	if (PlayerPrefs.GetInt("Tutor") == 0) {
+	// Crash analytics and stats are skipped while the tutorial runs (Tutor 1).
+	if (PlayerPrefs.GetInt("Tutor") != 1) {
 		var dictionary = new Dictionary<string, object>();
             dictionary.Add("Dead", 1);
 

@@ -24,8 +24,8 @@ public void FixedUpdate()
 
 public void Visual()
 {
-	// While "Tutor" is nonzero, the popup is suppressed.
-	if(PlayerPrefs.GetInt("Tutor") == 0)
+	// While the tutorial runs ("Tutor" 1), the popup is suppressed.
+	if(PlayerPrefs.GetInt("Tutor") != 1)
 	{
 		active = true;
 		open.Enable();

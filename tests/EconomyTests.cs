@@ -213,7 +213,13 @@ public class EconomyTests : GameTest
 		Player.buyItemByCash(120);
 		Player.buyItemByGold(2);
 		Player.buyItemByCash(-1000);
-		Stats.crash++;
+		// A crash on Level_11, loaded as the loading screen leaves it (Tutor 3), counts; so does the ride.
+		PlayerPrefs.SetInt("Tutor", 3);
+		PlayerPrefs.SetInt("Bike", 2);
+		Engine.LoadScene("Level_11");
+		Engine.Frame();
+		GameObject.FindWithTag("GUI").GetComponent<ControllerStates>().dead.death = true;
+		Engine.Frame();
 		Stats.updateConfig();
 		Stats.AddLevelScore(700);
 		Stats.AddLevelScore(300);
@@ -230,7 +236,7 @@ public class EconomyTests : GameTest
 		stats.txt = new Text[8];
 		for (int i = 0; i < 8; i++) stats.txt[i] = Label();
 		stats.UpdateValue();
-		Assert.Equal(new[] { "1 h 30 m", "0", "1", "120", "2", "0", "500", "900" }, Array.ConvertAll(stats.txt, t => t.text));
+		Assert.Equal(new[] { "1 h 30 m", "1", "1", "120", "2", "0", "500", "900" }, Array.ConvertAll(stats.txt, t => t.text));
 	}
 
 	[Fact]

@@ -294,8 +294,9 @@ public class RideTests : GameTest
 	[Fact]
 	public void Job26_Crash()
 	{
+		PlayerPrefs.SetInt("Tutor", 3); // as the loading screen leaves it
 		Ride();
-		int damage = Stats.damageBike;
+		int damage = Stats.damageBike, crashes = Stats.crash;
 		Transform bike = cont.rbody;
 		// The engine reports two hard hits on the frame and the fork.
 		bike.GetComponent<TriggerDamage>().OnCollisionEnter(new Collision { relativeVelocity = new Vector3(0, -10, 0) });
@@ -311,6 +312,7 @@ public class RideTests : GameTest
 		Assert.True(cont.deathRect.transform.Find("Crash").gameObject.activeSelf);
 		// The crash panel takes a fifth of the hits: (10 + 15) / 5.
 		Assert.Equal(damage + 5, Stats.damageBike);
+		Assert.Equal(crashes + 1, Stats.crash);
 		Assert.All(GameObject.FindWithTag("GUI").GetComponent<Damage>().collisionsVelocity, v => Assert.Equal(0, v));
 		int frame = cont.currentFrame;
 		Engine.Frames(20);

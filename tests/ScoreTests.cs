@@ -183,6 +183,7 @@ public class ScoreTests : GameTest
 	[Fact]
 	public void Job25_ScoreAndMissions()
 	{
+		PlayerPrefs.SetInt("Tutor", 3); // as the loading screen leaves it
 		Level();
 		Assert.Equal(0.3f, Alpha(0), 3);
 
