@@ -37,6 +37,8 @@ public virtual void OnTriggerEnter(Collider col) {
 /// is destroyed last, so nothing after Destroy may rely on it.
 /// </summary>
 public virtual void dead () {
+	// Inside a TriggerNotCrash zone the rider rides on instead of crashing.
+	if (dontCrash) { death = false; return; }
 	death = true;
 	SaveVelocity ();
 	

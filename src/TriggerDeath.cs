@@ -12,9 +12,10 @@ public class TriggerDeath : MonoBehaviour
     }
 
     /// <summary>
-    /// Entering this trigger has no effect. The controller lookup in Start goes unused here.
+    /// Entering this trigger crashes the rider.
     /// </summary>
     public virtual void OnTriggerEnter(Collider bike)
     {
+        cont.dead.death = true;
     }
 }

@@ -127,6 +127,8 @@ public class RideTests : GameTest
 		audio.bikeSource.clip = new AudioClip();
 		cont.audiocont = audio;
 		Put<AudioTrigger>(650);
+		Put<TriggerNotCrash>(826);
+		Put<TriggerDeath>(995);
 
 		RunTo(110);
 		Assert.Equal(2, cont.trigger);
@@ -175,10 +177,21 @@ public class RideTests : GameTest
 		Assert.Equal(5, cont.WheelF.steerAngle, 1);
 		RunTo(660);
 		Assert.Single(audio.bikeSource.played);
+		// A toboggan (key 2) held through the landing in the no-crash zone rides on.
+		RunTo(800);
+		Input.Press(KeyCode.Alpha2);
+		RunTo(835);
+		Assert.Equal(6, cont.tr.trick);
+		Input.Release(KeyCode.Alpha2);
+		RunTo(850);
+		Assert.True(cont.rbody != null);
 
 		RunTo(990);
 		Assert.Equal(3, cont.trigger);
 		Assert.True(cont.endLevelRect.activeSelf);
+		// The death zone past the end line crashes the rider.
+		Engine.Frames(20);
+		Assert.True(cont.rbody == null);
 	}
 
 	[Fact]
