@@ -197,7 +197,7 @@ public class ControllerStates : MonoBehaviour {
 			// The currentFrame > 50 guard keeps currentFrame-10 a valid index into Parse.result. A
 			// spin is allowed only when the recorded ride had the front wheel down ten frames ago.
 			if(trigger == 1 ||!FGround && !RGround && currentFrame > 50 && Parse.result[currentFrame-10].WheelFGround ==1 ) spin();
-			else if(FGround || RGround) { if(num_trick != 0 || spinDeath)dead.death = true; num_trick = 0; }
+			else if(FGround || RGround) { if(num_trick != 0 || spinDeath)dead.death = true; num_trick = 0; CheckManual(); }
 			
 			
 		}

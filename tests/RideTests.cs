@@ -237,11 +237,21 @@ public class RideTests : GameTest
 		Assert.InRange(Mathf.DeltaAngle(cont.rbody.rotation.eulerAngles.y, 0), -2, 2);
 		Assert.True(cont.GetComponent<Score>().curScore > points);
 
-		// A manual: CheckManual on each frame of the stick pulled down, then m lifts the front wheel.
+		// Z held on the ground: m lifts the rear wheel in a nose manual.
 		cont.gameObject.AddComponent<m>();
-		RunTo(600);
+		Input.Press(KeyCode.Z);
+		Engine.Frames(35);
+		Assert.Equal(2, cont.noseManualState);
+		Assert.False(cont.RGround);
+		Assert.InRange(cont.rbody.localRotation.eulerAngles.x, 5, 40);
+		Input.Release(KeyCode.Z);
+		Engine.Frames(20);
+		Assert.Equal(0, cont.noseManualState);
+		Assert.True(cont.RGround);
+		// A manual: the stick pulled down on the ground, then m lifts the front wheel.
+		RunTo(620);
 		Hold(cont.L, 0, -1);
-		for (int i = 0; i < 40; i++) { cont.CheckManual(); Engine.Frame(); }
+		Engine.Frames(40);
 		Assert.Equal(2, cont.manualState);
 		Assert.False(cont.FGround);
 		Assert.InRange(cont.rbody.localRotation.eulerAngles.x, 300, 355);
@@ -250,14 +260,13 @@ public class RideTests : GameTest
 		Assert.Equal(0, cont.manualState);
 		Assert.True(cont.FGround);
 
-		// Both sticks held down on the run-up choose a backflip; a tuck no hander joins it in the air.
+		// G held on the run-up chooses a backflip (both sticks held down there start a manual too); a tuck
+		// no hander joins it in the air.
 		RunTo(700);
 		CheckAngleSpin check = cont.GetComponent<CheckAngleSpin>();
-		Vector2 down = new Vector2(0, -150);
-		Input.touches = new[] { new Touch { fingerId = 1, position = (Vector2)cont.L.transform.position + down },
-			new Touch { fingerId = 2, position = (Vector2)cont.R.transform.position + down } };
+		Input.Press(KeyCode.G);
 		Engine.Frames(20);
-		Release();
+		Input.Release(KeyCode.G);
 		Engine.Frames(2);
 		Assert.Equal("backflip", check.text[0].text);
 		Assert.Equal(10, cont.num_spin);
