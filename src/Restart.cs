@@ -66,6 +66,8 @@ public class Restart : MonoBehaviour {
 		}
 	}
 	public virtual void RestartLevel () {
+		// A restart starts the level over, also after a second chance resumed it.
+		PlayerPrefs.SetInt("ResetDeath",0);
 		// Restarting costs strength; at 1 or less the player is sent to the menu instead.
 		if(Player.GetCurrentStrength() > 1){
 			dmg.UpdateDamage();

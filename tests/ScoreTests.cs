@@ -277,6 +277,35 @@ public class ScoreTests : GameTest
 		End();
 		Assert.Equal(800, score.curScore);
 		Assert.Equal(800, Stats.sumLevelScore);
+
+		// On the example's Level_11, loaded as the loading screen leaves it: an X-up (key 1), a second
+		// chance at frame 300, then Restart starts the level over.
+		PlayerPrefs.SetInt("ResetDeath", 0);
+		PlayerPrefs.SetInt("Bike", 2);
+		PlayerPrefs.SetInt("Leg", 1);
+		Engine.LoadScene("Level_11");
+		void Go(int frame) { for (int i = 0; i < 2000 && cont.currentFrame < frame; i++) Engine.Frame(); }
+		void Tap()
+		{
+			Engine.Frame();
+			cont = GameObject.FindWithTag("GUI").GetComponent<ControllerStates>();
+			Input.touches = new[] { new Touch { position = new Vector2(640, 600), phase = TouchPhase.Began } };
+			Engine.Frame();
+			Input.touches = new Touch[0];
+		}
+		void Key(KeyCode key, int from, int to) { Go(from); Input.Press(key); Go(to); Input.Release(key); }
+		Tap();
+		Key(KeyCode.Alpha1, 205, 206);
+		Go(300);
+		cont.GetComponent<Restart>().SeconChanseTrain();
+		Tap();
+		Assert.Equal(306, cont.currentFrame); // 5 frames on, and the tap's frame
+		Assert.Equal(100, cont.GetComponent<Score>().curScore);
+		cont.GetComponent<Restart>().RestartLevel();
+		Tap();
+		Assert.Equal(0, cont.currentFrame);
+		Assert.Equal(0, cont.GetComponent<Score>().curScore);
+		Assert.False(cont.GetComponent<Score>().completedOnGame[0]); // the X-up mission of the ride before
 	}
 
 	// Each goal type holds its own rule: trick numbers count each time asked, a spin is not the trick
