@@ -637,6 +637,12 @@ public class ControllerStates : MonoBehaviour {
 			GOBTrickData[currentFrame] = num_trick;
 			GOBJPosData[currentFrame] = jPositionTrick;
 		}
+		else
+		{
+			// spin() stores its spin over the trick, so only a trick that matches its stick zone is replayed.
+			jPositionTrick = GOBJPosData[currentFrame];
+			num_trick = GOBTrickData[currentFrame] == jPositionTrick ? jPositionTrick : 0;
+		}
 	}
 	
 	public  void ChangeView()

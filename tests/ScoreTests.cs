@@ -306,6 +306,19 @@ public class ScoreTests : GameTest
 		Assert.Equal(0, cont.currentFrame);
 		Assert.Equal(0, cont.GetComponent<Score>().curScore);
 		Assert.False(cont.GetComponent<Score>().completedOnGame[0]); // the X-up mission of the ride before
+		// A tabletop (key 3) and a 360 (key F): the replay plays the tabletop at its frame, and the
+		// 360 with no trick.
+		Key(KeyCode.Alpha3, 215, 225);
+		Key(KeyCode.F, 475, 482);
+		Go(986);
+		cont.gameObject.AddComponent<RepeatTrick>().typeControl = new GameObject("Controls");
+		Engine.Frame();
+		cont.GetComponent<RepeatTrick>().PlayRepeat();
+		Go(220);
+		Assert.Equal(10, cont.tr.trick);
+		Go(490);
+		Assert.Equal(0, cont.tr.trick);
+		Assert.Equal(12, cont.num_spin);
 	}
 
 	// Each goal type holds its own rule: trick numbers count each time asked, a spin is not the trick
