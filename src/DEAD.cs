@@ -37,14 +37,16 @@ public virtual void OnTriggerEnter(Collider col) {
 /// is destroyed last, so nothing after Destroy may rely on it.
 /// </summary>
 public virtual void dead () {
+	// Inside a TriggerNotCrash zone the rider rides on instead of crashing.
+	if (dontCrash) { death = false; return; }
 	death = true;
 	SaveVelocity ();
 	
 	Replace ();
 	GameObject.FindWithTag("Characters").BroadcastMessage("Replace");
 	
-	// Crash analytics and stats are skipped while Tutor is nonzero.
-	if (PlayerPrefs.GetInt("Tutor") == 0) {
+	// Crash analytics and stats are skipped while the tutorial runs (Tutor 1).
+	if (PlayerPrefs.GetInt("Tutor") != 1) {
 		var dictionary = new Dictionary<string, object>();
             dictionary.Add("Dead", 1);
 

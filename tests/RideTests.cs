@@ -127,6 +127,8 @@ public class RideTests : GameTest
 		audio.bikeSource.clip = new AudioClip();
 		cont.audiocont = audio;
 		Put<AudioTrigger>(650);
+		Put<TriggerNotCrash>(826);
+		Put<TriggerDeath>(995);
 
 		RunTo(110);
 		Assert.Equal(2, cont.trigger);
@@ -175,10 +177,21 @@ public class RideTests : GameTest
 		Assert.Equal(5, cont.WheelF.steerAngle, 1);
 		RunTo(660);
 		Assert.Single(audio.bikeSource.played);
+		// A toboggan (key 2) held through the landing in the no-crash zone rides on.
+		RunTo(800);
+		Input.Press(KeyCode.Alpha2);
+		RunTo(835);
+		Assert.Equal(6, cont.tr.trick);
+		Input.Release(KeyCode.Alpha2);
+		RunTo(850);
+		Assert.True(cont.rbody != null);
 
 		RunTo(990);
 		Assert.Equal(3, cont.trigger);
 		Assert.True(cont.endLevelRect.activeSelf);
+		// The death zone past the end line crashes the rider.
+		Engine.Frames(20);
+		Assert.True(cont.rbody == null);
 	}
 
 	[Fact]
@@ -224,11 +237,21 @@ public class RideTests : GameTest
 		Assert.InRange(Mathf.DeltaAngle(cont.rbody.rotation.eulerAngles.y, 0), -2, 2);
 		Assert.True(cont.GetComponent<Score>().curScore > points);
 
-		// A manual: CheckManual on each frame of the stick pulled down, then m lifts the front wheel.
+		// Z held on the ground: m lifts the rear wheel in a nose manual.
 		cont.gameObject.AddComponent<m>();
-		RunTo(600);
+		Input.Press(KeyCode.Z);
+		Engine.Frames(35);
+		Assert.Equal(2, cont.noseManualState);
+		Assert.False(cont.RGround);
+		Assert.InRange(cont.rbody.localRotation.eulerAngles.x, 5, 40);
+		Input.Release(KeyCode.Z);
+		Engine.Frames(20);
+		Assert.Equal(0, cont.noseManualState);
+		Assert.True(cont.RGround);
+		// A manual: the stick pulled down on the ground, then m lifts the front wheel.
+		RunTo(620);
 		Hold(cont.L, 0, -1);
-		for (int i = 0; i < 40; i++) { cont.CheckManual(); Engine.Frame(); }
+		Engine.Frames(40);
 		Assert.Equal(2, cont.manualState);
 		Assert.False(cont.FGround);
 		Assert.InRange(cont.rbody.localRotation.eulerAngles.x, 300, 355);
@@ -237,14 +260,13 @@ public class RideTests : GameTest
 		Assert.Equal(0, cont.manualState);
 		Assert.True(cont.FGround);
 
-		// Both sticks held down on the run-up choose a backflip; a tuck no hander joins it in the air.
+		// G held on the run-up chooses a backflip (both sticks held down there start a manual too); a tuck
+		// no hander joins it in the air.
 		RunTo(700);
 		CheckAngleSpin check = cont.GetComponent<CheckAngleSpin>();
-		Vector2 down = new Vector2(0, -150);
-		Input.touches = new[] { new Touch { fingerId = 1, position = (Vector2)cont.L.transform.position + down },
-			new Touch { fingerId = 2, position = (Vector2)cont.R.transform.position + down } };
+		Input.Press(KeyCode.G);
 		Engine.Frames(20);
-		Release();
+		Input.Release(KeyCode.G);
 		Engine.Frames(2);
 		Assert.Equal("backflip", check.text[0].text);
 		Assert.Equal(10, cont.num_spin);
@@ -294,8 +316,9 @@ public class RideTests : GameTest
 	[Fact]
 	public void Job26_Crash()
 	{
+		PlayerPrefs.SetInt("Tutor", 3); // as the loading screen leaves it
 		Ride();
-		int damage = Stats.damageBike;
+		int damage = Stats.damageBike, crashes = Stats.crash;
 		Transform bike = cont.rbody;
 		// The engine reports two hard hits on the frame and the fork.
 		bike.GetComponent<TriggerDamage>().OnCollisionEnter(new Collision { relativeVelocity = new Vector3(0, -10, 0) });
@@ -311,6 +334,7 @@ public class RideTests : GameTest
 		Assert.True(cont.deathRect.transform.Find("Crash").gameObject.activeSelf);
 		// The crash panel takes a fifth of the hits: (10 + 15) / 5.
 		Assert.Equal(damage + 5, Stats.damageBike);
+		Assert.Equal(crashes + 1, Stats.crash);
 		Assert.All(GameObject.FindWithTag("GUI").GetComponent<Damage>().collisionsVelocity, v => Assert.Equal(0, v));
 		int frame = cont.currentFrame;
 		Engine.Frames(20);
