@@ -15,4 +15,12 @@ public abstract class GameTest
 		Engine.Reset();
 		Scenes.Register();
 	}
+
+	// A tap on the level's "tap to start" screen.
+	protected static void Tap()
+	{
+		Input.touches = new[] { new Touch { position = new Vector2(640, 600), phase = TouchPhase.Began } };
+		Engine.Frame();
+		Input.touches = new Touch[0];
+	}
 }

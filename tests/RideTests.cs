@@ -19,13 +19,6 @@ public class RideTests : GameTest
 		cont = GameObject.FindWithTag("GUI").GetComponent<ControllerStates>();
 	}
 
-	static void Tap()
-	{
-		Input.touches = new[] { new Touch { position = new Vector2(640, 600), phase = TouchPhase.Began } };
-		Engine.Frame();
-		Input.touches = new Touch[0];
-	}
-
 	void Ride() { Load(); Tap(); }
 
 	void RunTo(int frame)

@@ -285,24 +285,22 @@ public class ScoreTests : GameTest
 		PlayerPrefs.SetInt("Leg", 1);
 		Engine.LoadScene("Level_11");
 		void Go(int frame) { for (int i = 0; i < 2000 && cont.currentFrame < frame; i++) Engine.Frame(); }
-		void Tap()
+		void Start()
 		{
 			Engine.Frame();
 			cont = GameObject.FindWithTag("GUI").GetComponent<ControllerStates>();
-			Input.touches = new[] { new Touch { position = new Vector2(640, 600), phase = TouchPhase.Began } };
-			Engine.Frame();
-			Input.touches = new Touch[0];
+			Tap();
 		}
 		void Key(KeyCode key, int from, int to) { Go(from); Input.Press(key); Go(to); Input.Release(key); }
-		Tap();
+		Start();
 		Key(KeyCode.Alpha1, 205, 206);
 		Go(300);
 		cont.GetComponent<Restart>().SeconChanseTrain();
-		Tap();
+		Start();
 		Assert.Equal(306, cont.currentFrame); // 5 frames on, and the tap's frame
 		Assert.Equal(100, cont.GetComponent<Score>().curScore);
 		cont.GetComponent<Restart>().RestartLevel();
-		Tap();
+		Start();
 		Assert.Equal(0, cont.currentFrame);
 		Assert.Equal(0, cont.GetComponent<Score>().curScore);
 		Assert.False(cont.GetComponent<Score>().completedOnGame[0]); // the X-up mission of the ride before
