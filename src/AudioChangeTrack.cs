@@ -36,8 +36,8 @@ public class AudioChangeTrack : MonoBehaviour {
         if (!PlayerPrefs.HasKey("NumTrack"))
             PlayerPrefs.SetInt("NumTrack", 0);
         int num = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(track));
-        // Avoids repeating the last track; with one clip this loop never ends.
-        while (num == PlayerPrefs.GetInt("NumTrack"))
+        // Avoids repeating the last track, unless there is only one clip.
+        while (num == PlayerPrefs.GetInt("NumTrack") && UnityScript.Lang.Extensions.get_length(track) > 1)
             num = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(track));
         Debug.Log("Sound: " + num);
         PlayerPrefs.SetInt("NumTrack", num);

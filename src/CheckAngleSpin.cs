@@ -55,9 +55,12 @@ public class CheckAngleSpin : MonoBehaviour {
 			image.fillAmount = 0;
 		  }
 		// FU is set only while airborne and cleared by CheckSpin, so this check fires on the
-		// landing frame after a jump with a risky trick.
+		// landing frame after a jump with a risky trick, once.
 		if (cont.RGround && cont.FGround && cont.trigger!=1 && FU && death) 
-			cont.dead.death = true;			
+		{
+			cont.dead.death = true;
+			death = false;
+		}
 	}
 	
 	public virtual void CheckSpin()
@@ -211,7 +214,7 @@ public class CheckAngleSpin : MonoBehaviour {
 	  //FLIP
 	   if ((valueFlip>=0.8f && cont.skill.flip>=4) || cont.GOBTrickData[0]==100)//double backflip
 	   {
-		if (cont.tr.flip.energy<=cont.E.difEnergy*1.5f)
+		if (cont.tr.flip.energy*1.5f<=cont.E.difEnergy)
 	      {
 	        cont.num_spin = 100;
 	        	        
@@ -280,9 +283,9 @@ public class CheckAngleSpin : MonoBehaviour {
 	         cont.angle_spin_v = 720+cont.angle_front;
 	         // Front flips use a negative speed so they rotate the opposite way to back flips.
 	         cont.speed_spin_v = -(cont.angle_spin_v/360)*(10-cont.distance_jump);
-			 if (cont.speed_spin_v>7 && cont.skill.flip==6) 
+			 if (cont.speed_spin_v<-7 && cont.skill.flip==6) 
 			  {
-			    cont.speed_spin_v = 7;
+			    cont.speed_spin_v = -7;
 			    death = true;
               }
 	   }              
@@ -318,8 +321,6 @@ public class CheckAngleSpin : MonoBehaviour {
 	    //SPIN
 	   else if ((value360>=0.8f && cont.skill.threesixty>=4) || cont.GOBTrickData[0]==120)//720
 	   {
-		// This compares energy times 1.5 against difEnergy, the reverse of the double backflip,
-		// which uses difEnergy times 1.5.
 		if (cont.tr.spin.energy*1.5f<=cont.E.difEnergy)
 	      {
 	        cont.num_spin = 120;

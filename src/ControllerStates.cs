@@ -389,7 +389,7 @@ public class ControllerStates : MonoBehaviour {
 	public  void spin()
 	{
 		if(R.JoystickPosition.y < -0.92f && Mathf.Abs(R.JoystickPosition.x)<0.5f || 
-		   (Input.GetKey("f") || Input.GetKey(KeyCode.Keypad7) || GOBTrickData[currentFrame] == 10) && GOBRepeat) 
+		   Input.GetKey("f") || Input.GetKey(KeyCode.Keypad7) || GOBTrickData[currentFrame] == 10 && GOBRepeat) 
 		{
 			// Energy only gates num_spin. The angle and speed below are still set when energy is
 			// low.

@@ -14,6 +14,7 @@ public class CounterNum : MonoBehaviour {
 	/// </summary>
 	public virtual void OnEnable(){
 		firstUpdate = false;
+		currentValue = 0;
 		txt = gameObject.GetComponent(typeof(Text)) as Text;
 	}
 	public virtual void Update () {

@@ -29,7 +29,7 @@ public virtual void Start () {
 	// After a reset from death, the previous run's energy and regen speed are restored.
 	if (PlayerPrefs.GetInt("ResetDeath") == 1){
 		difEnergy = PlayerPrefs.GetInt("PrevioseEnergy");
-		speedRegen = PlayerPrefs.GetInt("PrevioseSpeedRegen");
+		speedRegen = PlayerPrefs.GetFloat("PrevioseSpeedRegen");
 	}
 	
   // Only the exact rates 1, 1.25, 1.5 and 2 light an indicator; any other value shows none.

@@ -56,9 +56,9 @@ public class kontruklon : MonoBehaviour
 			Quaternion tempRot1= cont.rbody.transform.localRotation;
 		     Vector3 v1 = tempRot1.eulerAngles; v1.y=myTilt1; tempRot1.eulerAngles=v1;
 			cont.rbody.transform.localRotation = tempRot1;
-		// Rounding to 238 ends the turn once the yaw is within half a degree of the target, so
+		// Rounding to 239 ends the turn once the yaw is within half a degree of the target, so
 		// later ticks stop rotating.
-		if (Mathf.RoundToInt(cont.rbody.transform.localRotation.eulerAngles.y)==238)
+		if (Mathf.RoundToInt(cont.rbody.transform.localRotation.eulerAngles.y)==239)
 			end = true;
 		}
 			

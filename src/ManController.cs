@@ -35,8 +35,7 @@ public virtual void Start () {
 }
 
 public virtual void Update () {
-	// FGround is tested twice; RGround is not checked.
-	if (!cont.FGround && !cont.FGround && cont.tr.firstJump) {
+	if (!cont.FGround && !cont.RGround && cont.tr.firstJump) {
 		
 		// Near a full turn the 360 offset keeps angle from jumping across the wrap.
 		if (angleDif > 355)

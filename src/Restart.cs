@@ -126,7 +126,7 @@ public class Restart : MonoBehaviour {
 		}
 		PlayerPrefs.SetString("PrevCompletedMission",compMiss);
 		PlayerPrefs.SetInt("PrevioseEnergy",(int)cont.E.difEnergy);
-		PlayerPrefs.SetInt("PrevioseSpeedRegen",(int)cont.E.speedRegen);
+		PlayerPrefs.SetFloat("PrevioseSpeedRegen",cont.E.speedRegen);
 		ReloadLevel();
 	}
 }

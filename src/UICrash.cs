@@ -6,6 +6,7 @@ public class UICrash : MonoBehaviour
 {
 public Text scr;
 private int sum;
+private float current;
 
 public void Start()
 {
@@ -17,6 +18,7 @@ public void Start()
 
 public void Update()
 {
-	scr.text = Mathf.RoundToInt(Mathf.MoveTowards(int.Parse(scr.text), sum, Time.deltaTime * sum)) + "";
+	current = Mathf.MoveTowards(current, sum, Time.deltaTime * sum);
+	scr.text = Mathf.RoundToInt(current) + "";
 }
 }

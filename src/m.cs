@@ -23,7 +23,7 @@ public class m : MonoBehaviour {
 	public virtual void Manual(){
 		// State 1 waits here until the pelvis IK weight reaches 0.5, so the bike does not tip
 		// before the rider pose blends in.
-		if(cont.manualState == 1 && cont.tr.IK2.solvers.pelvis.positionWeight < 0.5f){ cont.manualState = 1;}else{
+		if(cont.manualState == 1 && cont.tr.IK2.solvers.pelvis.positionWeight < 0.5f){ cont.manualState = 1; speed = 0;}else{
 		// Between 340 and 10 degrees the bike is near level, so it is first lifted about the rear
 		// wheel until it leaves that band.
 		if(cont.rbody.localRotation.eulerAngles.x > 340 || cont.rbody.localRotation.eulerAngles.x < 10){
@@ -58,9 +58,9 @@ public class m : MonoBehaviour {
 	}
 	
 	public virtual void NoseManual(){
-		if(cont.noseManualState == 1 && cont.tr.IK2.solvers.pelvis.positionWeight < 0.5f){ cont.noseManualState = 1;}else{
+		if(cont.noseManualState == 1 && cont.tr.IK2.solvers.pelvis.positionWeight < 0.5f){ cont.noseManualState = 1; speed = 0;}else{
 		// Speed 11 marks that the nose wheelie has reached balance, so the lifting branch is not
-		// entered again.
+		// entered again until the next nose wheelie starts from 0.
 		if((cont.rbody.rotation.eulerAngles.x > 340 && speed != 11)  || (cont.rbody.rotation.eulerAngles.x < 40 && speed != 11)){
 			cont.noseManualState = 2;
 			speed = Mathf.MoveTowards (speed, 10f, 9f * Time.deltaTime);

@@ -339,9 +339,16 @@ public class MiscTests : GameTest
 		UISwitch toggle = Add<UISwitch>("Switch", u => { u.@object = new[] { Obj("on") }; u.state = new[] { true }; });
 		toggle.ChangeState(0);
 		Assert.False(toggle.@object[0].activeSelf);
-		AudioChangeTrack tracks = Add<AudioChangeTrack>("Tracks", a => { a.gameObject.AddComponent<AudioSource>(); a.track = new[] { new AudioClip(), new AudioClip() }; });
 		Engine.AddScene("Level_03", () => { });
 		Engine.AddScene("Level_00", () => { });
+		// A level's single track plays; two never play the same one twice in a row.
+		AudioChangeTrack one = Add<AudioChangeTrack>("OneTrack", a => { a.gameObject.AddComponent<AudioSource>(); a.track = new[] { new AudioClip() }; });
+		Engine.LoadScene("Level_03");
+		Assert.True(System.Threading.Tasks.Task.Run(() => Engine.Frames(3)).Wait(5000));
+		Assert.Same(one.track[0], one.GetComponent<AudioSource>().played[0]);
+		Engine.LoadScene("Level_00");
+		Engine.Frame();
+		AudioChangeTrack tracks = Add<AudioChangeTrack>("Tracks", a => { a.gameObject.AddComponent<AudioSource>(); a.track = new[] { new AudioClip(), new AudioClip() }; });
 		Engine.LoadScene("Level_03");
 		Engine.Frames(3);
 		Assert.Same(tracks.track[1], tracks.GetComponent<AudioSource>().played[0]);

@@ -283,7 +283,7 @@ public class RideTests : GameTest
 		PlayerPrefs.SetInt("ResetDeath", 1);
 		PlayerPrefs.SetInt("PrevioseFrame", 150);
 		PlayerPrefs.SetInt("PrevioseEnergy", 5);
-		PlayerPrefs.SetInt("PrevioseSpeedRegen", 1);
+		PlayerPrefs.SetFloat("PrevioseSpeedRegen", 1);
 		Load();
 		Assert.True(cont.START);
 		Assert.True(cont.E.imageEnergytics[0].activeSelf);
@@ -313,6 +313,8 @@ public class RideTests : GameTest
 		Ride();
 		int damage = Stats.damageBike, crashes = Stats.crash;
 		Transform bike = cont.rbody;
+		Text count = cont.deathRect.transform.Find("Crash/Count").GetComponent<Text>();
+		count.text = "20"; // the crash panel's count, shown counting up
 		// The engine reports two hard hits on the frame and the fork.
 		bike.GetComponent<TriggerDamage>().OnCollisionEnter(new Collision { relativeVelocity = new Vector3(0, -10, 0) });
 		bike.Find("Fork").GetComponent<TriggerDamage>().OnCollisionEnter(new Collision { relativeVelocity = new Vector3(0, -15, 0) });
@@ -332,6 +334,7 @@ public class RideTests : GameTest
 		int frame = cont.currentFrame;
 		Engine.Frames(20);
 		Assert.Equal(frame, cont.currentFrame);
+		Assert.InRange(int.Parse(count.text), 5, 10);
 		// The crash sound plays when sound is on.
 		AudioDead sound = new GameObject("CrashSound").AddComponent<AudioDead>();
 		sound.source = sound.gameObject.AddComponent<AudioSource>();
@@ -392,6 +395,34 @@ public class RideTests : GameTest
 	}
 
 	[Fact]
+	public void DoubleFlips_CapTheirSpeedAndRiskOneLanding()
+	{
+		// A double backflip (G held a second on the run-up) at flip skill 5 is capped and risky: landed in
+		// a no-crash zone, the rider rides on past it.
+		Ride();
+		cont.skill.flip = 5;
+		Put<TriggerNotCrash>(266);
+		RunTo(130);
+		Input.Press(KeyCode.G);
+		RunTo(199);
+		Input.Release(KeyCode.G);
+		RunTo(205);
+		Assert.Equal(100, cont.num_spin);
+		Assert.Equal(6.5f, cont.speed_spin_v);
+		RunTo(350);
+		Assert.True(cont.rbody != null);
+
+		// A double frontflip (E) at flip skill 6 is capped at the same speed the other way.
+		cont.skill.flip = 6;
+		Input.Press(KeyCode.E);
+		RunTo(420);
+		Input.Release(KeyCode.E);
+		Engine.Frame();
+		Assert.Equal(110, cont.num_spin);
+		Assert.Equal(-7, cont.speed_spin_v);
+	}
+
+	[Fact]
 	public void Tricks_NeedSkillPlayOnlyInTheAirAndRepeatWhileHeld()
 	{
 		Ride();
@@ -417,6 +448,18 @@ public class RideTests : GameTest
 		Assert.Equal(1, cont.jPositionTrick);
 		Assert.Equal(0, cont.num_trick);
 		Assert.Equal(0, cont.tr.trick);
+		Release();
+
+		// A nose manual held until it balances, then a second one: it lifts the wheel again.
+		cont.gameObject.AddComponent<m>();
+		RunTo(560);
+		Input.Press(KeyCode.Z);
+		Engine.Frames(60);
+		Input.Release(KeyCode.Z);
+		Engine.Frames(20);
+		Input.Press(KeyCode.Z);
+		Engine.Frames(35);
+		Assert.Equal(2, cont.noseManualState);
 	}
 
 	[Fact]

@@ -278,8 +278,9 @@ public class ScoreTests : GameTest
 		Assert.Equal(800, score.curScore);
 		Assert.Equal(800, Stats.sumLevelScore);
 
-		// On the example's Level_11, loaded as the loading screen leaves it: an X-up (key 1), a second
-		// chance at frame 300, then Restart starts the level over.
+		// On the example's Level_11, loaded as the loading screen leaves it with a bought regeneration of
+		// 1.25: an X-up (key 1), a second chance at frame 300, then Restart starts the level over.
+		PlayerPrefs.SetFloat("BuyEnergy", 1.25f);
 		PlayerPrefs.SetInt("ResetDeath", 0);
 		PlayerPrefs.SetInt("Bike", 2);
 		PlayerPrefs.SetInt("Leg", 1);
@@ -299,6 +300,7 @@ public class ScoreTests : GameTest
 		Start();
 		Assert.Equal(306, cont.currentFrame); // 5 frames on, and the tap's frame
 		Assert.Equal(100, cont.GetComponent<Score>().curScore);
+		Assert.Equal(1.25f, cont.E.speedRegen);
 		cont.GetComponent<Restart>().RestartLevel();
 		Start();
 		Assert.Equal(0, cont.currentFrame);
