@@ -27,10 +27,10 @@ public class UIStrength : MonoBehaviour {
 		repair_btn.active = false;
 		timer_panel.active = true;
 		// Wait time is 3.6 seconds per cash unit of repair cost before the 0.85 discount; strength
-		// 40 gives 3600 - 666.67 * 3.6 = 1200 seconds.
+		// 40 gives 666.67 * 3.6 = 2400 seconds.
 		float strength = float.Parse(Player.GetCurrentStrength()+"");
 		float curBikeStrength = (float)(strength/100)%0.5f+0.5f;
-		float interval = 3600-  ((100 - Player.GetCurrentStrength())*10/curBikeStrength)*3.6f  ; //sec
+		float interval = ((100 - Player.GetCurrentStrength())*10/curBikeStrength)*3.6f  ; //sec
 		
 		
 		(timer_panel.GetComponent<UITimer>() as UITimer).startTimer((int)interval);

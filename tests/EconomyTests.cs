@@ -78,7 +78,7 @@ public class EconomyTests : GameTest
 		Assert.Equal(40, Player.GetCurrentStrength());
 		Assert.Equal(3, Array.FindAll(strength.line_elements, s => s.activeSelf).Length);
 		strength.repair();
-		Assert.Equal(1200, strength.timer_panel.GetComponent<UITimer>().interval, 2);
+		Assert.Equal(2400, strength.timer_panel.GetComponent<UITimer>().interval, 2);
 
 		UIRepair repair = Script<UIRepair>();
 		repair.btn = new GameObject("btn").AddComponent<Button>();
@@ -105,6 +105,12 @@ public class EconomyTests : GameTest
 		Engine.Frames(3);
 		Assert.True(clock.isEnd);
 		Assert.Equal(100, Player.GetCurrentStrength());
+		// Heavier damage waits longer; strength 15 is not mended at once.
+		Player.changeBikeStatus(85);
+		strength.repair();
+		Engine.Frame();
+		Assert.Equal(15, Player.GetCurrentStrength());
+		Assert.InRange(clock.interval, 2400, 7200);
 
 		// A bike below 6 is refused with the dialog; bought NoRepair lets it ride and mends every bike.
 		UIBikeDontReady ready = Script<UIBikeDontReady>();
