@@ -202,8 +202,7 @@ public class UIShop : MonoBehaviour {
 	}
 	
 	public void SetStaticItems(){
-	// Walks the children from last to first but fills items from first to last, so child i maps to
-	// item Length - 1 - i.
+	// Walks the children from last to first; child i is item i, as setItems lays them out.
 	for(int i = items.Length-1;i!=-1;i--){
 			GameObject item = sizeArea.transform.GetChild(i).gameObject;
 			
@@ -212,11 +211,11 @@ public class UIShop : MonoBehaviour {
 			else
 				item.transform.Find("cost/value").GetComponent<Text>().text = ""+items[i].price;
 			
-				items[items.Length-i-1].select = item.transform.Find("selectItem").gameObject;
-				items[items.Length-i-1].selectBuyed = item.transform.Find("selectItem if buying").gameObject;
-				items[items.Length-i-1].deSelect = item.transform.Find("deSelectItem").gameObject;
-				items[items.Length-i-1].deSelectBuyed = item.transform.Find("deSelectItem if buying").gameObject;
-				items[items.Length-i-1].@lock = item.transform.Find("cost").gameObject;
+				items[i].select = item.transform.Find("selectItem").gameObject;
+				items[i].selectBuyed = item.transform.Find("selectItem if buying").gameObject;
+				items[i].deSelect = item.transform.Find("deSelectItem").gameObject;
+				items[i].deSelectBuyed = item.transform.Find("deSelectItem if buying").gameObject;
+				items[i].@lock = item.transform.Find("cost").gameObject;
 			}
 	
 	}

@@ -215,6 +215,12 @@ public class ShopTests : GameTest
 		Assert.Null(clothes.helemet_mat.mainTexture);
 		Assert.True(rider.fullface.activeSelf);
 		Assert.False(rider.helmet.activeSelf);
+
+		// The cards taken as static ones: buying card 0 unlocks card 0.
+		shop = Clothes(out rider);
+		shop.SetStaticItems();
+		CardOf(shop, 0).click("BUY");
+		Assert.False(CardOf(shop, 0).transform.Find("cost").gameObject.activeSelf);
 	}
 
 	[Fact]
