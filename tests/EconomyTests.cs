@@ -237,6 +237,7 @@ public class EconomyTests : GameTest
 		Stats.AddLevelScore(700);
 		Stats.AddLevelScore(300);
 		Stats.AddBestScore(900);
+		Assert.Equal(Time.time, Stats.timePlayed, 3);  // the time since launch, once over all saves
 		Stats.timePlayed = 5400;
 		Stats.updateConfig();
 		Assert.DoesNotContain("spendCash", File.ReadAllText(Application.persistentDataPath + "/stats.kod"));
