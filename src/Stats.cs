@@ -33,8 +33,7 @@ public class Stats : MonoBehaviour {
 	{
 		if (countLevelScore == 0)
 			return 0; 
-		// Integer division runs before RoundToInt, so the result truncates: 7/2 gives 3, not 4.
-		return Mathf.RoundToInt (sumLevelScore/countLevelScore);
+		return Mathf.RoundToInt ((float)sumLevelScore/countLevelScore);
 	}
 
 	public static void AddBestScore(int score)
@@ -50,7 +49,7 @@ public class Stats : MonoBehaviour {
 	{
 		if (countBestScore == 0)
 			return 0; 
-		return Mathf.RoundToInt (sumBestScore/countBestScore);
+		return Mathf.RoundToInt ((float)sumBestScore/countBestScore);
 	}
 
 	public static void LoadConfig()
