@@ -76,7 +76,7 @@ public class splash : MonoBehaviour {
         // second.
         if (!(progressLine.fillAmount < 0.9f)) {
             difProgress = Mathf.MoveTowards(difProgress, 100, 5 * Time.deltaTime);
-            Fill(difProgress / 100 + 0.1f);
+            Fill(difProgress / 100);
             if (!(difProgress > 99))
                 return;
             openlevel();
