@@ -36,7 +36,7 @@ public class FirstSplash : MonoBehaviour {
         } else {
             LoadMenu();
         }
-        async.allowSceneActivation = true;
+        async.allowSceneActivation = false;
     }
 
     public virtual void Update() {
