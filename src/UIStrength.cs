@@ -46,7 +46,7 @@ public class UIStrength : MonoBehaviour {
 	float fCurrenct = Mathf.Floor(float.Parse(Player.GetCurrentStrength()+"")/12.5f);
 	
 	if(repair_btn != null)
-		if(fCurrenct != 8 && Application.loadedLevel == 1)
+		if(fCurrenct != 8 && Application.loadedLevel == 1 && !(timer_panel.GetComponent<UITimer>() as UITimer).active)
 			repair_btn.active = true;
 		else
 			repair_btn.active = false;
