@@ -22,13 +22,14 @@ public int curDays = 1;
 public void Start()
 {
 	System.DateTime timeNow = System.DateTime.Now;
+	int month = timeNow.Year * 12 + timeNow.Month;
 	
 	Debug.Log("Delta Time for start Pc " + (System.Environment.TickCount / 1000 - PlayerPrefs.GetInt("DayilyLastUpTime")));
 	
 	// The bonus is skipped when it was already taken today, or when less than 12 hours of uptime
 	// have passed since the last claim. The uptime check applies only after a claim, if the tick
 	// count has not reset and is past one hour.
-	if(PlayerPrefs.GetInt("DayilyLastDay") == timeNow.Day && PlayerPrefs.GetInt("DayilyLastMonth", timeNow.Year * 12 + timeNow.Month) == timeNow.Year * 12 + timeNow.Month || PlayerPrefs.HasKey("DayilyLastUpTime") && System.Environment.TickCount/1000 - PlayerPrefs.GetInt("DayilyLastUpTime") <= 12 * 3600 && System.Environment.TickCount / 1000 > PlayerPrefs.GetInt("DayilyLastUpTime") && System.Environment.TickCount / 1000 > 3600)
+	if(PlayerPrefs.GetInt("DayilyLastDay") == timeNow.Day && PlayerPrefs.GetInt("DayilyLastMonth", month) == month || PlayerPrefs.HasKey("DayilyLastUpTime") && System.Environment.TickCount/1000 - PlayerPrefs.GetInt("DayilyLastUpTime") <= 12 * 3600 && System.Environment.TickCount / 1000 > PlayerPrefs.GetInt("DayilyLastUpTime") && System.Environment.TickCount / 1000 > 3600)
 		Destroy(gameObject);
 	else
 	{
@@ -38,7 +39,7 @@ public void Start()
 			PlayerPrefs.SetInt("DayBonus", 1);
 		
 		PlayerPrefs.SetInt("DayilyLastDay", timeNow.Day);
-		PlayerPrefs.SetInt("DayilyLastMonth", timeNow.Year * 12 + timeNow.Month);
+		PlayerPrefs.SetInt("DayilyLastMonth", month);
 		PlayerPrefs.SetInt("DayilyLastUpTime", System.Environment.TickCount / 1000);
 		
 		curDays = PlayerPrefs.GetInt("DayBonus", 1);
